@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty class that implements no members.
+/// </summary>
+public class SocialSystemWrapperFacebookIOsImpl  {
+}

@@ -1,0 +1,182 @@
+// Stand-in for the game engine's value types (namespace UnityEngine): Vector2, Vector3, Quaternion,
+// and Color, with only the operations the scripts use. Not the engine.
+using System;
+
+namespace UnityEngine
+{
+    public struct Vector2
+    {
+        public float x;
+        public float y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public override string ToString()
+        {
+            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ")";
+        }
+    }
+
+    public struct Vector3
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public static Vector3 zero
+        {
+            get { return new Vector3(0f, 0f, 0f); }
+        }
+
+        public static Vector3 one
+        {
+            get { return new Vector3(1f, 1f, 1f); }
+        }
+
+        public float sqrMagnitude
+        {
+            get { return x * x + y * y + z * z; }
+        }
+
+        public float magnitude
+        {
+            get { return (float)Math.Sqrt(sqrMagnitude); }
+        }
+
+        public Vector3 normalized
+        {
+            get
+            {
+                float m = magnitude;
+                return m > 1e-5f ? this / m : zero;
+            }
+        }
+
+        public static float Distance(Vector3 a, Vector3 b)
+        {
+            return (a - b).magnitude;
+        }
+
+        public static Vector3 operator +(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        }
+
+        public static Vector3 operator -(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        }
+
+        public static Vector3 operator *(Vector3 a, float d)
+        {
+            return new Vector3(a.x * d, a.y * d, a.z * d);
+        }
+
+        public static Vector3 operator /(Vector3 a, float d)
+        {
+            return new Vector3(a.x / d, a.y / d, a.z / d);
+        }
+
+        public static bool operator ==(Vector3 a, Vector3 b)
+        {
+            return (a - b).sqrMagnitude < 9.99999944E-11f;
+        }
+
+        public static bool operator !=(Vector3 a, Vector3 b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Vector3 v && this == v;
+        }
+
+        public override int GetHashCode()
+        {
+            return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
+        }
+
+        public override string ToString()
+        {
+            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
+        }
+    }
+
+    public struct Quaternion
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public static Quaternion identity
+        {
+            get { return new Quaternion(0f, 0f, 0f, 1f); }
+        }
+    }
+
+    public struct Color
+    {
+        public float r;
+        public float g;
+        public float b;
+        public float a;
+
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public Color(float r, float g, float b) : this(r, g, b, 1f)
+        {
+        }
+
+        public static Color white
+        {
+            get { return new Color(1f, 1f, 1f); }
+        }
+
+        public static bool operator ==(Color x, Color y)
+        {
+            return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
+        }
+
+        public static bool operator !=(Color x, Color y)
+        {
+            return !(x == y);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Color c && this == c;
+        }
+
+        public override int GetHashCode()
+        {
+            return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
+        }
+    }
+}

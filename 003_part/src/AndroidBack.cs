@@ -31,7 +31,7 @@ public class AndroidBack : MonoBehaviour
                 else
                 {
                     // Only pause if game is runnning
-                    if (DIContainer.GetMatchService().State == MatchState.Idle)
+                    if (DIContainer.GetMatchService().State == MatchState.StartUp)
                     {
                         // No pause menu is shown while the match is idle.
                         return;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ChBgLib;
 using System.Collections.Generic;
 using System.Linq;
 

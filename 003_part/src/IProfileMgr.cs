@@ -1,5 +1,3 @@
-using ProfileService;
-
 public interface IProfileMgr<T>
     where T : ISerializedPlayerProfile
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using CyriZo.Text;
+using ChBgLib.Text;
 using UnityEngine;
 
 //
@@ -197,7 +197,7 @@ public class Menu : MonoBehaviour
             if(bHandle && !m_animTarget.isPlaying && Application.platform != RuntimePlatform.IPhonePlayer && Input.GetKey(KeyCode.Escape)) {
                 if(DIContainer.GetMenuManager().ActiveMenu == "Menu_Main")
                 {
-                    string noStr = DIContainer.LordatoType();
+                    string noStr = DIContainer.ChukongType();
                     if (String.Equals(DIContainer.EDITON_CMGC, noStr))
                     {
                         ThreeIAP.exitMore();

@@ -11,7 +11,7 @@ public class MenuMainInit : MonoBehaviour {
 	private float m_startTime = -1f;
 	
 	/// <summary>
-	/// Applies the saved music and sound mute flags to channels 0 and 1 as the menu starts.
+	/// Applies the saved music and sound mute flags to the music and sound channels as the menu starts.
 	/// </summary>
 	void Start ()
 	{
@@ -20,8 +20,8 @@ public class MenuMainInit : MonoBehaviour {
 		
 		if (soundManager != null)
 		{
-			soundManager.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_MusicMute, 0);
-			soundManager.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_SoundMute, 1);
+			soundManager.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_MusicMute, SoundChannel.Music);
+			soundManager.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_SoundMute, SoundChannel.Sound);
 		}
 		
 		this.m_moreGames.SetActiveRecursively(false);
@@ -61,7 +61,7 @@ public class MenuMainInit : MonoBehaviour {
 	}
 
 	public void showOpeView(){
-		string opeType = DIContainer.LordatoType ();
+		string opeType = DIContainer.ChukongType ();
 		// Operator panel is shown only for the two operator editions; the default edition gets
 		// share text, all others help text.
 		if (string.Equals (DIContainer.EDITON_CMGC, opeType) ||
@@ -71,9 +71,9 @@ public class MenuMainInit : MonoBehaviour {
 			m_ope.SetActiveRecursively(false);
 		}
 		if (string.Equals (DIContainer.EDITON_DEFAULT, opeType)) {
-			mULable.text = CyriZo.Text.LocaHelper.Tr ("my_share_text", "my_share_text");
+			mULable.text = ChBgLib.Text.LocaHelper.Tr ("my_share_text", "my_share_text");
 		} else {
-			mULable.text = CyriZo.Text.LocaHelper.Tr ("my_help_text", "my_help_text");
+			mULable.text = ChBgLib.Text.LocaHelper.Tr ("my_help_text", "my_help_text");
 		}
 	}
 	
@@ -84,15 +84,15 @@ public class MenuMainInit : MonoBehaviour {
 	
 	public void onBtnExit(){
 		Debug.Log ("onBtnExit");
-		string opeType = DIContainer.LordatoType ();
+		string opeType = DIContainer.ChukongType ();
 		// Only the two operator editions handle exit; any other edition ignores this button.
 		if (string.Equals (DIContainer.EDITON_CMGC,opeType)) {
 			ThreeIAP.exitMore ();
 		} else if(string.Equals (DIContainer.EDITON_EGAME,opeType)){
-			string title = CyriZo.Text.LocaHelper.Tr("exit_title","Exit Game");
-			string message = CyriZo.Text.LocaHelper.Tr("exit_msg","Are you sure to exit game?");
-			string yesLabel = CyriZo.Text.LocaHelper.Tr("yes_button");
-			string noLabel = CyriZo.Text.LocaHelper.Tr("no_button");
+			string title = ChBgLib.Text.LocaHelper.Tr("exit_title","Exit Game");
+			string message = ChBgLib.Text.LocaHelper.Tr("exit_msg","Are you sure to exit game?");
+			string yesLabel = ChBgLib.Text.LocaHelper.Tr("yes_button");
+			string noLabel = ChBgLib.Text.LocaHelper.Tr("no_button");
 
 			// The popup calls OnMenuHandle with "yes" or "no"; only "yes" quits.
 			DIContainer.GetConfirmationPopup().SetCallbacks(this, "OnMenuHandle", "yes", "no");

@@ -96,7 +96,7 @@ public class Menu_Challenges : MonoBehaviour
         if (m_arenaName != null)
         {
             // The key is one-based: arena 0 reads "text_arena01".
-            m_arenaName.text = MeldeTroLib.Text.LocaHelper.Tr("text_arena0" + (m_arena + 1), "? Arena Name?");
+            m_arenaName.text = ChBgLib.Text.LocaHelper.Tr("text_arena0" + (m_arena + 1), "? Arena Name?");
         }
 
         // Read once here because the layout choice below depends on the value at show time.
@@ -281,7 +281,7 @@ public class Menu_Challenges : MonoBehaviour
 					{
 						if (m_noRewardText != null)
 						{
-							m_noRewardText.text =  MeldeTroLib.Text.LocaHelper.Tr("gen_text_max","MAX");
+							m_noRewardText.text =  ChBgLib.Text.LocaHelper.Tr("gen_text_max","MAX");
 							m_noRewardText.enabled = true;
 						}
 						
@@ -446,7 +446,7 @@ public class Menu_Challenges : MonoBehaviour
 					{
 						if (m_noRewardText != null)
 						{
-							m_noRewardText.text =  MeldeTroLib.Text.LocaHelper.Tr("gen_text_max","MAX");
+							m_noRewardText.text =  ChBgLib.Text.LocaHelper.Tr("gen_text_max","MAX");
 							m_noRewardText.enabled = true;
 						}
 						
@@ -547,7 +547,7 @@ public class Menu_Challenges : MonoBehaviour
 
         if (rank.RankName != string.Empty)
         {
-            m_currentRankTitle.text = MeldeTroLib.Text.LocaHelper.Tr(rank.RankName);
+            m_currentRankTitle.text = ChBgLib.Text.LocaHelper.Tr(rank.RankName);
         }
         else
         {
@@ -582,7 +582,7 @@ public class Menu_Challenges : MonoBehaviour
         {
             if (m_noRewardText != null)
             {
-                m_noRewardText.text = MeldeTroLib.Text.LocaHelper.Tr("gen_text_max", "MAX");
+                m_noRewardText.text = ChBgLib.Text.LocaHelper.Tr("gen_text_max", "MAX");
                 m_noRewardText.enabled = true;
             }
 

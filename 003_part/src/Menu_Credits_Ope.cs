@@ -103,11 +103,11 @@ public class Menu_Credits_Ope : MonoBehaviour {
             // telecom text.
             if (!my_statement_button)
             {				
-                m_Content_UIlable.text = MeldeTroLib.Text.LocaHelper.Tr("my_about_text", "my_about_text");
+                m_Content_UIlable.text = ChBgLib.Text.LocaHelper.Tr("my_about_text", "my_about_text");
             }
             else
             {
-                m_Content_UIlable.text = MeldeTroLib.Text.LocaHelper.Tr("my_telecom_text", "my_telecom_text");
+                m_Content_UIlable.text = ChBgLib.Text.LocaHelper.Tr("my_telecom_text", "my_telecom_text");
             }
         } 
 		

@@ -243,8 +243,8 @@ public class Menu_Game : MonoBehaviour
 		var sound = SoundManager.Instance;
 		if (sound != null)
 		{
-			sound.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_MusicMute,Sound_Type.BG_SOUND);
-			sound.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_SoundMute,Sound_Type.EFFECT_SOUND);         
+			sound.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_MusicMute,SoundChannel.Music);
+			sound.Mute(DIContainer.GetProfileMgr().CurrentProfile.m_SoundMute,SoundChannel.Sound);         
 		}
 	}
 }

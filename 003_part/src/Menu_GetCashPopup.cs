@@ -1,5 +1,5 @@
 using UnityEngine;
-using MeldeTroLib.Text;
+using ChBgLib.Text;
 
 
 public class Menu_GetCashPopup : MonoBehaviour 

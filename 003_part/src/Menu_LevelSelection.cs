@@ -33,19 +33,19 @@ public class Menu_LevelSelection : MonoBehaviour
 
         if (m_name != null)
         {
-            m_name.text = MeldeTroLib.Text.LocaHelper.Tr(chapter.NameId);
+            m_name.text = ChBgLib.Text.LocaHelper.Tr(chapter.NameId);
         }
 
         if (m_description != null)
         {
-            m_description.text = MeldeTroLib.Text.LocaHelper.Tr(chapter.DescriptionId);
+            m_description.text = ChBgLib.Text.LocaHelper.Tr(chapter.DescriptionId);
         }
 
         // The story label is only set when the chapter has a story id; otherwise it keeps its
         // earlier text.
         if (m_story != null && !string.IsNullOrEmpty(chapter.StoryId))
         {
-            m_story.text = MeldeTroLib.Text.LocaHelper.Tr(chapter.StoryId);
+            m_story.text = ChBgLib.Text.LocaHelper.Tr(chapter.StoryId);
         }
 
         m_path.ClearPoints();

@@ -18,7 +18,7 @@ public class SetRefillDisplay : MonoBehaviour {
 		Item item = DIContainer.GetItemDb().GetItem(m_itemId);
 
 		// An empty translation leaves the label's existing text in place.
-		String value = MeldeTroLib.Text.LocaHelper.Tr(item.NameId, string.Empty);
+		String value = ChBgLib.Text.LocaHelper.Tr(item.NameId, string.Empty);
 		if(value != string.Empty)
 		{
 			m_name.text = value;

@@ -1,5 +1,3 @@
-using ChocDino.TJAdUnityPlugin;
-
 /// <summary>
 /// Offer-wall wrapper whose calls do nothing.
 /// </summary>

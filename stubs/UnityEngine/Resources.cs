@@ -97,7 +97,7 @@ namespace UnityEngine
     {
     }
 
-    public class Texture
+    public class Texture : Object
     {
     }
 
@@ -109,7 +109,7 @@ namespace UnityEngine
         }
     }
 
-    public class Material
+    public class Material : Object
     {
         public Texture mainTexture;
 

@@ -1,0 +1,6 @@
+namespace ChBgLib.Text
+{
+    public class LocaConfig
+    {
+    }
+}

@@ -1,0 +1,55 @@
+/// <summary>
+/// State of the running match.
+/// </summary>
+public class MatchService
+{
+    public string LevelName
+    {
+        get { throw new System.NotImplementedException(); }
+    }
+
+    public GameMode Mode
+    {
+        get { throw new System.NotImplementedException(); }
+    }
+
+    public MatchState State
+    {
+        get { throw new System.NotImplementedException(); }
+    }
+
+    public bool ShowTutorial
+    {
+        get { throw new System.NotImplementedException(); }
+    }
+
+    public MatchState GetState()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsPaused()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetPause(bool pause)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void LevelStart()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void VipHealth()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void VipRevive(bool revived)
+    {
+        throw new System.NotImplementedException();
+    }
+}

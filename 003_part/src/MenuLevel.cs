@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// A level node on the world map, linked to the next level, its arena and its shortcut.
+/// </summary>
+public class MenuLevel : MonoBehaviour
+{
+    [SerializeField]
+    private int m_itemId;
+    [SerializeField]
+    private int m_levelNr;
+    [SerializeField]
+    private int m_chapterId;
+    [SerializeField]
+    private MenuLevel m_nextLevel;
+    [SerializeField]
+    private MenuLevel m_arena;
+    [SerializeField]
+    private MenuLevel m_shortcut;
+    [SerializeField]
+    private int m_unlockWeaponItemId;
+
+    public int ItemId
+    {
+        get { return m_itemId; }
+    }
+
+    public int LevelNr
+    {
+        get { return m_levelNr; }
+    }
+
+    public int ChapterId
+    {
+        get { return m_chapterId; }
+    }
+
+    public MenuLevel NextLevel
+    {
+        get { return m_nextLevel; }
+    }
+
+    public MenuLevel Arena
+    {
+        get { return m_arena; }
+    }
+
+    public MenuLevel Shortcut
+    {
+        get { return m_shortcut; }
+    }
+
+    public int UnlockWeaponItemId
+    {
+        get { return m_unlockWeaponItemId; }
+    }
+
+    /// <summary>
+    /// The arena index of this level, or -1 when it is no arena.
+    /// </summary>
+    public int Level()
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -131,9 +131,9 @@ public static class DIContainer
             GetProfileMgr().CurrentProfile.LastSysLanguage = Application.systemLanguage;
             string str = DIContainer.getLanguageType();
 
-            // The condition tests whether the stored string is non-null, not whether it holds a
-            // value. The switch below maps any unrecognised text to English.
-            if (PlayerPrefs.GetString("BloodIncLanguageType") != null)
+            // A stored language tag decides; without one the device language does. The switch
+            // below maps any unrecognised tag to English.
+            if (!String.IsNullOrEmpty(PlayerPrefs.GetString("BloodIncLanguageType")))
             {
                 switch (str)
                 {

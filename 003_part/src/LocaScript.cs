@@ -1,15 +1,46 @@
+using System.Collections.Generic;
+using ChBgLib.Text;
 using UnityEngine;
 
 /// <summary>
-/// Shows the text of its key on the label beside it.
+/// Shows the text of its key on the label beside it, again whenever the language changes.
 /// </summary>
 public class LocaScript : MonoBehaviour
 {
+    private static readonly List<LocaScript> s_all = new List<LocaScript>();
+
     [SerializeField]
     private string m_key;
 
+    void Awake()
+    {
+        s_all.Add(this);
+    }
+
+    void OnDestroy()
+    {
+        s_all.Remove(this);
+    }
+
+    void Start()
+    {
+        Relocate();
+    }
+
+    private void Relocate()
+    {
+        UILabel label = GetComponent<UILabel>();
+        if (label != null)
+        {
+            label.text = LocaHelper.Tr(m_key);
+        }
+    }
+
     public static void RelocateAll()
     {
-        throw new System.NotImplementedException();
+        foreach (LocaScript script in s_all.ToArray())
+        {
+            script.Relocate();
+        }
     }
 }

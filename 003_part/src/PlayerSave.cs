@@ -27,6 +27,12 @@ public class PlayerSave : ISerializedPlayerProfile
     private int m_chashIngame;
     [DataMember(Name = "realMoney")]
     private float m_realMoneySpent;
+    [DataMember(Name = "tracker")]
+    private Tracker m_tracker = new Tracker();
+    [DataMember(Name = "challanges")]
+    private List<ChallangeService.Challange> m_challanges = new List<ChallangeService.Challange>();
+    [DataMember(Name = "ranks")]
+    private int[] m_ranks = new int[3];
 
     [DataMember(Name = "musicMute")]
     public bool m_MusicMute;
@@ -110,7 +116,15 @@ public class PlayerSave : ISerializedPlayerProfile
 
     public Tracker GetTracker()
     {
-        throw new System.NotImplementedException();
+        return m_tracker;
+    }
+
+    /// <summary>
+    /// The current challenges of all arenas.
+    /// </summary>
+    public List<ChallangeService.Challange> Challanges
+    {
+        get { return m_challanges; }
     }
 
     public Tracker GetItemTracker(int itemId, bool create)
@@ -145,7 +159,7 @@ public class PlayerSave : ISerializedPlayerProfile
 
     public int GetRank(int arena)
     {
-        throw new System.NotImplementedException();
+        return m_ranks[arena];
     }
 
     public void UpdateRank()
@@ -175,6 +189,25 @@ public class PlayerSave : ISerializedPlayerProfile
 
     public void EnsureConsistency()
     {
-        throw new System.NotImplementedException();
+        if (m_inventory == null)
+        {
+            m_inventory = new Inventory();
+        }
+        if (m_InvitedUsers == null)
+        {
+            m_InvitedUsers = new List<string>();
+        }
+        if (m_tracker == null)
+        {
+            m_tracker = new Tracker();
+        }
+        if (m_challanges == null)
+        {
+            m_challanges = new List<ChallangeService.Challange>();
+        }
+        if (m_ranks == null)
+        {
+            m_ranks = new int[3];
+        }
     }
 }

@@ -1,11 +1,12 @@
 /// <summary>
-/// Values that the profile's tracker keeps.
+/// Values that the profile's tracker keeps. They share the tracker's ids with PlayerTrack: a revive
+/// and a med kit used count on PlayerTrack.VipResurected and PlayerTrack.VipHealth.
 /// </summary>
 public enum PlayerSaveValueType
 {
-    ConsumablesHPUsed,
-    ConsumablesReviveUsed,
-    ItemsEarned,
+    ConsumablesReviveUsed = 40,
+    ConsumablesHPUsed = 41,
+    ItemsEarned = 100,
     TotalCoinsEarned,
     TotalGemsEarned,
     TotalMeleeSkinsUnlocked,

@@ -5,6 +5,6 @@ public static class SoundHelper
 {
     public static void AddSounds()
     {
-        throw new System.NotImplementedException();
+        SoundManager.Instance.AddSound("sfx_heal", SoundChannel.Sound);
     }
 }

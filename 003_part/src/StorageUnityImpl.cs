@@ -7,66 +7,72 @@ public class StorageUnityImpl : IStorageService
 {
     public bool SetInt(string key, int value)
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.SetInt(key, value);
+        return true;
     }
 
     public int GetInt(string key)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetInt(key);
     }
 
     public int GetInt(string key, int standardValue)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetInt(key, standardValue);
     }
 
     public bool SetFloat(string key, float value)
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.SetFloat(key, value);
+        return true;
     }
 
     public float GetFloat(string key)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetFloat(key);
     }
 
     public float GetFloat(string key, float standardValue)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetFloat(key, standardValue);
     }
 
     public bool SetString(string key, string value)
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.SetString(key, value);
+        return true;
     }
 
     public string GetString(string key)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetString(key);
     }
 
     public string GetString(string key, string standardValue)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.GetString(key, standardValue);
     }
 
     public bool HasKey(string key)
     {
-        throw new System.NotImplementedException();
+        return PlayerPrefs.HasKey(key);
     }
 
     public bool DeleteKey(string key)
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.DeleteKey(key);
+        return true;
     }
 
     public bool DeleteAll()
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.DeleteAll();
+        return true;
     }
 
     public bool Save()
     {
-        throw new System.NotImplementedException();
+        PlayerPrefs.Save();
+        return true;
     }
 }

@@ -68,6 +68,9 @@ namespace UnityEngine
         /// <summary>Set once Quit has been called.</summary>
         public static bool QuitRequested;
 
+        /// <summary>The data the game ships with, read-only.</summary>
+        public static string streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+
         /// <summary>The data folder; a host may point it elsewhere before the first use.</summary>
         public static string persistentDataPath
         {

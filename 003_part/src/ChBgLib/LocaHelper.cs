@@ -1,23 +1,59 @@
+using System.Collections.Generic;
+using Bellanor.BloodInk.Localization;
+using UnityEngine;
+
 namespace ChBgLib.Text
 {
     /// <summary>
-    /// Looks texts up by key in the localization table chosen with Init.
+    /// Looks texts up by key in the localization table chosen with Init (English until then).
     /// </summary>
     public static class LocaHelper
     {
+        private static Dictionary<string, string> s_texts;
+
+        /// <summary>
+        /// Chooses the table by its name: English, French, ChineseSimplified or ChineseTraditional.
+        /// </summary>
         public static LocaConfig Init(string language)
         {
-            throw new System.NotImplementedException();
+            switch (language)
+            {
+                case "English":
+                    s_texts = English.Texts;
+                    break;
+                case "French":
+                    s_texts = French.Texts;
+                    break;
+                case "ChineseSimplified":
+                    s_texts = ChineseSimplified.Texts;
+                    break;
+                case "ChineseTraditional":
+                    s_texts = ChineseTraditional.Texts;
+                    break;
+                default:
+                    Debug.LogError("No text table " + language);
+                    break;
+            }
+            return new LocaConfig();
         }
 
+        /// <summary>
+        /// The text of the key, or the key itself when the table lacks it.
+        /// </summary>
         public static string Tr(string key)
         {
-            throw new System.NotImplementedException();
+            return Tr(key, key);
         }
 
         public static string Tr(string key, string defaultValue)
         {
-            throw new System.NotImplementedException();
+            Dictionary<string, string> texts = s_texts ?? English.Texts;
+            string text;
+            if (key != null && texts.TryGetValue(key, out text))
+            {
+                return text;
+            }
+            return defaultValue;
         }
     }
 }

@@ -75,13 +75,6 @@ static class TestHost
             return output;
         }
     }
-
-    /// <summary>Sets a serialized field, as the engine does when it loads a scene.</summary>
-    public static T With<T>(this T component, string field, object value) where T : Component
-    {
-        EngineHost.SetField(component, field, value);
-        return component;
-    }
 }
 
 /// <summary>Each test starts on an empty scene.</summary>

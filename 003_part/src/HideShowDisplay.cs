@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// An overlay that slides in and out.
+/// An overlay (cash, badges, back button) that is shown or hidden; m_open tells which.
 /// </summary>
 public class HideShowDisplay : MonoBehaviour
 {
@@ -9,11 +9,13 @@ public class HideShowDisplay : MonoBehaviour
 
     public void Show()
     {
-        throw new System.NotImplementedException();
+        m_open = true;
+        gameObject.SetActiveRecursively(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        m_open = false;
+        gameObject.SetActiveRecursively(false);
     }
 }

@@ -13,10 +13,7 @@ public class MatchService
         get { throw new System.NotImplementedException(); }
     }
 
-    public MatchState State
-    {
-        get { throw new System.NotImplementedException(); }
-    }
+    public MatchState State { get; private set; }
 
     public bool ShowTutorial
     {
@@ -25,7 +22,7 @@ public class MatchService
 
     public MatchState GetState()
     {
-        throw new System.NotImplementedException();
+        return State;
     }
 
     public bool IsPaused()

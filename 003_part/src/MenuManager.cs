@@ -1,31 +1,114 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// Knows the loaded menus and which one is shown.
+/// Knows the loaded menus and which one is shown. Menus register themselves as they start; the start
+/// menu, or the target menu set before a load, is shown and the others are hidden.
 /// </summary>
 public class MenuManager
 {
+    private readonly Dictionary<string, Menu> m_menus = new Dictionary<string, Menu>();
+    private Menu m_active;
+    private Menu m_background;
+    private string m_targetMenu;
+
     public void RegisterMenu(Menu menu)
     {
-        throw new System.NotImplementedException();
+        m_menus[menu.name] = menu;
+        if (menu.IsBackground)
+        {
+            m_background = menu;
+            menu.gameObject.SetActiveRecursively(m_active != null && m_active.RequireBackground);
+        }
+        else if (menu.name == m_targetMenu || (menu.IsStartMenu && string.IsNullOrEmpty(m_targetMenu)))
+        {
+            m_targetMenu = null;
+            ActiveMenu = menu.name;
+        }
+        else if (menu != m_active)
+        {
+            menu.gameObject.SetActiveRecursively(false);
+        }
     }
 
     public void UnRegisterMenu(Menu menu)
     {
-        throw new System.NotImplementedException();
+        if (m_menus.ContainsKey(menu.name) && m_menus[menu.name] == menu)
+        {
+            m_menus.Remove(menu.name);
+        }
+        if (m_active == menu)
+        {
+            m_active = null;
+        }
+        if (m_background == menu)
+        {
+            m_background = null;
+        }
     }
 
+    /// <summary>
+    /// The shown menu. Setting it hides the shown menu, then shows the new one.
+    /// </summary>
     public string ActiveMenu
     {
-        get { throw new System.NotImplementedException(); }
-        set { throw new System.NotImplementedException(); }
+        get { return m_active != null ? m_active.name : null; }
+        set
+        {
+            Menu next;
+            if (!m_menus.TryGetValue(value, out next))
+            {
+                Debug.LogError("Unknown menu " + value);
+                return;
+            }
+            Menu previous = m_active;
+            m_active = next;
+            if (previous != null && previous != next && previous.gameObject.activeSelf)
+            {
+                previous.Hide(delegate { ShowMenu(next); });
+            }
+            else
+            {
+                ShowMenu(next);
+            }
+        }
+    }
+
+    private void ShowMenu(Menu menu)
+    {
+        if (m_active != menu)
+        {
+            return;
+        }
+        if (m_background != null)
+        {
+            Background background = m_background.GetComponent<Background>();
+            if (background != null)
+            {
+                background.UseAnim = menu.RequireBackgroundAnim;
+                background.SetVisible(menu.RequireBackground);
+            }
+            else
+            {
+                m_background.gameObject.SetActiveRecursively(menu.RequireBackground);
+            }
+        }
+        menu.Show();
     }
 
     public void NavigateBack()
     {
-        throw new System.NotImplementedException();
+        if (m_active != null && !string.IsNullOrEmpty(m_active.BackMenu))
+        {
+            ActiveMenu = m_active.BackMenu;
+        }
     }
 
+    /// <summary>
+    /// The menu to show once the next loaded menus register, in place of the start menu.
+    /// </summary>
     public void SetTargetMenu(string menu)
     {
-        throw new System.NotImplementedException();
+        m_targetMenu = menu;
     }
 }

@@ -1,17 +1,29 @@
 using UnityEngine;
 
 /// <summary>
-/// The cash display of the pause menu.
+/// The cash display of the pause menu, showing the profile's cash.
 /// </summary>
 public class ShowCash : MonoBehaviour
 {
+    [SerializeField]
+    private UILabel m_cash;
+
+    void Awake()
+    {
+        DIContainer.SetShowCash(this);
+    }
+
     public void Show()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActiveRecursively(true);
+        if (m_cash != null)
+        {
+            m_cash.text = DIContainer.GetProfileMgr().CurrentProfile.ChashIngame.ToString();
+        }
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        gameObject.SetActiveRecursively(false);
     }
 }

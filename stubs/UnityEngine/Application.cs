@@ -82,6 +82,19 @@ namespace UnityEngine
             }
         }
 
+        public static string loadedLevelName = string.Empty;
+
+        /// <summary>Loads a level that the host has listed in EngineHost.Levels, at the end of the frame.</summary>
+        public static void LoadLevel(string name)
+        {
+            EngineHost.LoadLevel(name);
+        }
+
+        public static AsyncOperation LoadLevelAsync(string name)
+        {
+            return EngineHost.LoadLevel(name);
+        }
+
         public static void OpenURL(string url)
         {
             OpenedUrls.Add(url);

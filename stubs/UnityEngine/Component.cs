@@ -84,6 +84,11 @@ namespace UnityEngine
             m_gameObject.SendMessage(methodName, value, options);
         }
 
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            m_gameObject.SendMessageUpwards(methodName, value, options);
+        }
+
         public void BroadcastMessage(string methodName)
         {
             m_gameObject.BroadcastMessage(methodName);

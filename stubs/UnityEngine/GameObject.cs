@@ -264,6 +264,19 @@ namespace UnityEngine
             }
         }
 
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            for (Transform t = m_transform; t != null; t = t.parent)
+            {
+                received |= t.gameObject.Deliver(methodName, value);
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+            }
+        }
+
         private static bool Broadcast(GameObject go, string methodName, object parameter)
         {
             bool received = go.Deliver(methodName, parameter);
@@ -309,18 +322,6 @@ namespace UnityEngine
             m_transform.SetParentRaw(null);
             EngineHost.RemoveObject(this);
             m_destroyed = true;
-        }
-
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in EngineHost.SceneObjects())
-            {
-                if (go.name == name && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
         }
     }
 }

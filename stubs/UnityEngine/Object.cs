@@ -102,21 +102,18 @@ namespace UnityEngine
             return Cloner.Clone(original, position, rotation);
         }
 
-        public static T FindObjectOfType<T>() where T : Object
+        /// <summary>Every live component of the type on an active object of the scene.</summary>
+        public static Object[] FindObjectsOfType(Type type)
         {
+            var found = new List<Object>();
             foreach (GameObject go in EngineHost.SceneObjects())
             {
-                if (typeof(T) == typeof(GameObject))
+                if (go.activeInHierarchy)
                 {
-                    return go as T;
-                }
-                T c = go.GetComponent<T>();
-                if (c != null && go.activeInHierarchy)
-                {
-                    return c;
+                    found.AddRange(go.m_components.FindAll(c => type.IsInstanceOfType(c) && !c.m_destroyed));
                 }
             }
-            return null;
+            return found.ToArray();
         }
     }
 
@@ -203,7 +200,7 @@ namespace UnityEngine
 
         internal static bool IsSerialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType))
+            if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType))
             {
                 return false;
             }

@@ -1,3 +1,4 @@
+using ChBgLib.Util;
 using UnityEngine;
 
 /// <summary>
@@ -53,6 +54,26 @@ public static class Layout
             .With("m_hideAnimation", name + "_Hide")
             .With("m_isStartMenu", isStartMenu)
             .With("m_backMenu", backMenu);
+    }
+
+    /// <summary>An overlay that the object registry finds by its name.</summary>
+    public static HideShowDisplay Overlay(GameObject parent, string name)
+    {
+        GameObject go = Child(parent, name);
+        go.AddComponent<ObjectRegestryEntry>();
+        return go.AddComponent<HideShowDisplay>();
+    }
+
+    /// <summary>The message popup with one button.</summary>
+    public static ErrorMessagePopup ErrorPopup()
+    {
+        var go = new GameObject("ErrorMessagePopup");
+        go.SetActive(false);
+        ErrorMessagePopup popup = go.AddComponent<ErrorMessagePopup>();
+        popup.With("m_caption", Label(go, "Caption", null)).With("m_text", Label(go, "Text", null))
+            .With("m_button", Button(go, "Btn_Close", null, MenuCommandType.SendMessage, "OnClose").GetComponent<UILabel>());
+        go.SetActive(true);
+        return popup;
     }
 
     /// <summary>The yes or no popup.</summary>

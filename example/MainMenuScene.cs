@@ -1,14 +1,27 @@
 using UnityEngine;
 
 /// <summary>
-/// What the first scene holds: the main menu, the options menu, the back overlay with the back key
-/// handler, and the confirmation popup.
+/// What the first scene holds: the background, the main menu, the options and credits menus, the
+/// overlays with the back key handler, and the popups.
 /// </summary>
 public static class MainMenuScene
 {
     public static Menu Build()
     {
-        Menu main = Layout.Menu("Menu_Main", true, null, 0.25f);
+        Menu background = Layout.Menu("Menu_Background", false, null, 0f).With("m_isBackground", true);
+        Animation backgroundAnim = background.GetComponent<Animation>();
+        var intro = new AnimationClip(0.5f);
+        intro.AddEvent(new AnimationEvent { functionName = "BeginIdle", time = 0.5f });
+        backgroundAnim.AddClip(intro, "Background_Intro");
+        backgroundAnim.AddClip(new AnimationClip(2f), "Background_Idle");
+        background.gameObject.AddComponent<Background>()
+            .With("m_animTarget", backgroundAnim)
+            .With("m_introAnim", "Background_Intro")
+            .With("m_idleAnim", "Background_Idle")
+            .With("m_renderer", new MeshRenderer[0]);
+        background.gameObject.SetActive(true);
+
+        Menu main = Layout.Menu("Menu_Main", true, null, 0.25f).With("m_requireBackground", true).With("m_requireBackgroundAnim", true);
         GameObject go = main.gameObject;
         Layout.Button(go, "Btn_Play", "gen_btn_play", MenuCommandType.ChangeMenu, "Menu_ChapterSelection");
         Layout.Button(go, "Btn_Arena", "gen_btn_arena", MenuCommandType.ChangeMenu, "Menu_ArenaSelection");
@@ -28,16 +41,42 @@ public static class MainMenuScene
 
         Menu options = Layout.Menu("Menu_Options", false, "Menu_Main", 0.25f);
         Layout.Label(options.gameObject, "Lbl_Language", "mo_btn_language");
+        Layout.Button(options.gameObject, "Btn_Credits", "mo_btn_credits", MenuCommandType.ChangeMenu, "Menu_Credits");
         Layout.Button(options.gameObject, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
         options.gameObject.SetActive(true);
 
+        BuildCredits();
+
         var uiRoot = new GameObject("UI Root");
         uiRoot.SetActive(false);
-        GameObject back = Layout.Child(uiRoot, "GuiMenuBack");
-        uiRoot.AddComponent<AndroidBack>().With("m_hideShow", back.AddComponent<HideShowDisplay>());
+        Layout.Overlay(uiRoot, "GuiMenuCash");
+        Layout.Overlay(uiRoot, "GuiMenuBadges");
+        HideShowDisplay back = Layout.Overlay(uiRoot, "GuiMenuBack");
+        Layout.Button(back.gameObject, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
+        uiRoot.AddComponent<AndroidBack>().With("m_hideShow", back);
         uiRoot.SetActive(true);
 
         Layout.Confirmation();
+        Layout.ErrorPopup();
         return main;
+    }
+
+    /// <summary>The credits menu: its text and the legal links that the edition offers.</summary>
+    public static Menu BuildCredits()
+    {
+        Menu credits = Layout.Menu("Menu_Credits", false, "Menu_Options", 0.25f);
+        GameObject go = credits.gameObject;
+        go.AddComponent<LinkToFEM>();
+        GameObject policy = Layout.Button(go, "Btn_Privacy", "gen_btn_privacy", MenuCommandType.SendMessage, "OnButton").With("m_parama", "PRIVACY").gameObject;
+        go.AddComponent<Menu_Credits_Ope>()
+            .With("m_TermsofService", Layout.Button(go, "Btn_Terms", "gen_btn_service", MenuCommandType.SendMessage, "OnButton").With("m_parama", "TERMS").gameObject)
+            .With("m_Content_text", Layout.Label(go, "Lbl_Content", null).gameObject)
+            .With("m_Policy", policy)
+            .With("m_Policy_text", policy)
+            .With("m_Eula", Layout.Button(go, "Btn_Eula", "gen_txt_eula", MenuCommandType.SendMessage, "OnButton").With("m_parama", "EULA").gameObject)
+            .With("m_BA", Layout.Button(go, "Btn_BA", null, MenuCommandType.SendMessage, "OnButton").With("m_parama", "BA").gameObject)
+            .With("m_FEM", Layout.Button(go, "Btn_FEM", "mo_btn_fareastmovement", MenuCommandType.SendMessage, "OnButton").With("m_parama", "FEM").gameObject);
+        go.SetActive(true);
+        return credits;
     }
 }

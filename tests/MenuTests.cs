@@ -33,6 +33,7 @@ public class MenuTests : SceneTest
         Assert.Equal("Menu_Main", DIContainer.GetMenuManager().ActiveMenu);
         Assert.True(main.gameObject.activeInHierarchy);
         Assert.Null(Active("Menu_Options"));
+        Assert.True(Active("Menu_Background").GetComponent<Animation>().IsPlaying("Background_Idle"));
         Transform ope = main.transform.FindChild("Ope");
         Assert.False(ope.gameObject.activeSelf);
         Assert.Equal(LocaHelper.Tr("my_share_text"), main.transform.FindChild("Lbl_Share").GetComponent<UILabel>().text);
@@ -93,7 +94,7 @@ public class MenuTests : SceneTest
         EngineHost.Run(1f);
         DIContainer.GetMenuManager().ActiveMenu = "Menu_Options";
         EngineHost.Run(1f);
-        Active("GuiMenuBack").GetComponent<HideShowDisplay>().m_open = true;
+        BloodIncGUIUtil.StaticShowBack();
         PressBack();
         EngineHost.Run(1f);
         Assert.Equal("Menu_Main", DIContainer.GetMenuManager().ActiveMenu);

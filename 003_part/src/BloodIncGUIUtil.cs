@@ -1,30 +1,49 @@
+using UnityEngine;
+
 /// <summary>
-/// Shows and hides the cash, badges and back overlays.
+/// Shows and hides the cash, badges and back overlays, found by name in the object registry.
 /// </summary>
 public static class BloodIncGUIUtil
 {
+    private static void SetOverlay(string name, bool show)
+    {
+        GameObject overlay = DIContainer.GetObjectRegestry().GetObjectAndCast<GameObject>(name);
+        if (overlay != null)
+        {
+            HideShowDisplay display = overlay.GetComponent<HideShowDisplay>();
+            if (show)
+            {
+                display.Show();
+            }
+            else
+            {
+                display.Hide();
+            }
+        }
+    }
+
     public static void StaticShowCash()
     {
-        throw new System.NotImplementedException();
+        SetOverlay("GuiMenuCash", true);
     }
 
     public static void StaticHideCash()
     {
-        throw new System.NotImplementedException();
+        SetOverlay("GuiMenuCash", false);
     }
 
     public static void StaticHideBadges()
     {
-        throw new System.NotImplementedException();
+        SetOverlay("GuiMenuBadges", false);
     }
 
     public static void StaticShowBack()
     {
-        throw new System.NotImplementedException();
+        SetOverlay("GuiMenuBack", true);
     }
 
     public static void StaticHideBack()
     {
-        throw new System.NotImplementedException();
+        SetOverlay("GuiMenuBack", false);
     }
 }

@@ -7,6 +7,17 @@ public class HideShowDisplay : MonoBehaviour
 {
     public bool m_open;
 
+    /// <summary>
+    /// An overlay that does not start open is hidden as the scene starts.
+    /// </summary>
+    void Start()
+    {
+        if (!m_open)
+        {
+            gameObject.SetActiveRecursively(false);
+        }
+    }
+
     public void Show()
     {
         m_open = true;

@@ -18,7 +18,7 @@ public class MenuManager
         if (menu.IsBackground)
         {
             m_background = menu;
-            menu.gameObject.SetActiveRecursively(m_active != null && m_active.RequireBackground);
+            ShowBackground(m_active);
         }
         else if (menu.name == m_targetMenu || (menu.IsStartMenu && string.IsNullOrEmpty(m_targetMenu)))
         {
@@ -80,20 +80,30 @@ public class MenuManager
         {
             return;
         }
-        if (m_background != null)
-        {
-            Background background = m_background.GetComponent<Background>();
-            if (background != null)
-            {
-                background.UseAnim = menu.RequireBackgroundAnim;
-                background.SetVisible(menu.RequireBackground);
-            }
-            else
-            {
-                m_background.gameObject.SetActiveRecursively(menu.RequireBackground);
-            }
-        }
+        ShowBackground(menu);
         menu.Show();
+    }
+
+    /// <summary>
+    /// Shows the background menu when the menu requires it, else hides it.
+    /// </summary>
+    private void ShowBackground(Menu menu)
+    {
+        if (m_background == null)
+        {
+            return;
+        }
+        bool show = menu != null && menu.RequireBackground;
+        Background background = m_background.GetComponent<Background>();
+        if (background != null)
+        {
+            background.UseAnim = show && menu.RequireBackgroundAnim;
+            background.SetVisible(show);
+        }
+        else
+        {
+            m_background.gameObject.SetActiveRecursively(show);
+        }
     }
 
     public void NavigateBack()

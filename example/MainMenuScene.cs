@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// What the first scene holds: the background, the main menu, the options and credits menus, the
-/// overlays with the back key handler, and the popups.
+/// chapter, level and arena lists, the overlays with the back key handler, and the popups.
 /// </summary>
 public static class MainMenuScene
 {
@@ -46,6 +46,9 @@ public static class MainMenuScene
         options.gameObject.SetActive(true);
 
         BuildCredits();
+        BuildChapterSelection();
+        BuildLevelSelection();
+        BuildArenaSelection();
 
         var uiRoot = new GameObject("UI Root");
         uiRoot.SetActive(false);
@@ -59,6 +62,81 @@ public static class MainMenuScene
         Layout.Confirmation();
         Layout.ErrorPopup();
         return main;
+    }
+
+    /// <summary>A level node of the level and arena lists, whose button carries out the given command.</summary>
+    public static GameObject LevelBlueprint(MenuCommandType buttonType)
+    {
+        EngineHost.BuildingPrefab = true;
+        var go = new GameObject("Level");
+        MenuCommand button = Layout.Button(go, "Button", null, buttonType, null);
+        var bages = new UISprite[3];
+        for (int i = 0; i < bages.Length; i++)
+        {
+            bages[i] = Layout.Child(go, "Bage" + (i + 1)).AddComponent<UISprite>();
+        }
+        go.AddComponent<LevelDisplay>()
+            .With("m_progressDisplay", Layout.Label(go, "Number", null))
+            .With("m_button", button)
+            .With("m_icon", Layout.Child(go, "Icon").AddComponent<UISprite>())
+            .With("m_highScore", Layout.Label(go, "Score", null))
+            .With("m_bages", bages)
+            .With("m_locked", new[] { Layout.Child(go, "Lock") })
+            .With("m_unlocked", new[] { Layout.Child(go, "Open") })
+            .With("m_worldmap", true);
+        go.AddComponent<UIDragPanelContents>();
+        EngineHost.BuildingPrefab = false;
+        return go;
+    }
+
+    /// <summary>The chapter list; a chapter opens its level list.</summary>
+    public static Menu BuildChapterSelection()
+    {
+        EngineHost.BuildingPrefab = true;
+        var blueprint = new GameObject("Chapter");
+        blueprint.AddComponent<ChapterItemDisplay>()
+            .With("m_name", Layout.Label(blueprint, "Name", null))
+            .With("m_description", Layout.Label(blueprint, "Description", null));
+        blueprint.AddComponent<MenuCommand>().With("m_type", MenuCommandType.ChangeMenu).With("m_value", "Menu_LevelSelection");
+        blueprint.AddComponent<UIDragPanelContents>();
+        EngineHost.BuildingPrefab = false;
+
+        Menu menu = Layout.Menu("Menu_ChapterSelection", false, "Menu_Main", 0.25f);
+        GameObject grid = Layout.Child(menu.gameObject, "Grid");
+        grid.AddComponent<UIDraggablePanel>();
+        menu.gameObject.AddComponent<Menu_ChapterSelection>()
+            .With("m_chapterRoot", grid.AddComponent<UIGrid>())
+            .With("m_chapterBlueprint", blueprint);
+        menu.gameObject.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>The levels of the chosen chapter on their path.</summary>
+    public static Menu BuildLevelSelection()
+    {
+        Menu menu = Layout.Menu("Menu_LevelSelection", false, "Menu_ChapterSelection", 0.25f);
+        GameObject go = menu.gameObject;
+        go.AddComponent<Menu_LevelSelection>()
+            .With("m_name", Layout.Label(go, "Name", null))
+            .With("m_description", Layout.Label(go, "Description", null))
+            .With("m_story", Layout.Label(go, "Story", null))
+            .With("m_levelRoot", Layout.Child(go, "Levels").transform)
+            .With("m_levelBlueprint", LevelBlueprint(MenuCommandType.ChangeSystem))
+            .With("m_path", Layout.Child(go, "Path").AddComponent<RageSpline>());
+        go.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>The arena list; an unlocked arena opens its challenges.</summary>
+    public static Menu BuildArenaSelection()
+    {
+        Menu menu = Layout.Menu("Menu_ArenaSelection", false, "Menu_Main", 0.25f);
+        GameObject grid = Layout.Child(menu.gameObject, "Grid");
+        menu.gameObject.AddComponent<Menu_ArenaSelection>()
+            .With("m_arenaRoot", grid.AddComponent<UIGrid>())
+            .With("m_arenaBlueprint", LevelBlueprint(MenuCommandType.SendMessage));
+        menu.gameObject.SetActive(true);
+        return menu;
     }
 
     /// <summary>The credits menu: its text and the legal links that the edition offers.</summary>

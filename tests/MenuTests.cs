@@ -4,19 +4,6 @@ using Xunit;
 
 public class MenuTests : SceneTest
 {
-    /// <summary>The active object of that name, or null.</summary>
-    private static GameObject Active(string name)
-    {
-        foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
-        {
-            if (t.name == name)
-            {
-                return t.gameObject;
-            }
-        }
-        return null;
-    }
-
     private static void PressBack()
     {
         EngineHost.PressKey(KeyCode.Escape);

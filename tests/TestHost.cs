@@ -84,4 +84,26 @@ public abstract class SceneTest
     {
         EngineHost.Reset();
     }
+
+    /// <summary>Gives the player a new profile, as a reset of the game does.</summary>
+    protected static PlayerSave FreshProfile()
+    {
+        var save = new PlayerSave();
+        save.EnsureConsistency();
+        DIContainer.GetProfileMgr().CurrentProfile = save;
+        return save;
+    }
+
+    /// <summary>The active object of that name, or null.</summary>
+    protected static GameObject Active(string name)
+    {
+        foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+        {
+            if (t.name == name)
+            {
+                return t.gameObject;
+            }
+        }
+        return null;
+    }
 }

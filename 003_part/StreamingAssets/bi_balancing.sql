@@ -1,5 +1,76 @@
 -- Balancing data of the game. The database bi_balancing.db is built from this file.
 
+CREATE TABLE Items (ItemId INTEGER, Type INTEGER, Target INTEGER, PriceIngame INTEGER, PriceReal DECIMAL, StoreIdent TEXT, AssetInfo TEXT, Value REAL, CategoryId INTEGER, SortPosition INTEGER, DescriptionId TEXT, NameId TEXT, Level INTEGER, ProgressGroup INTEGER, TargetExt TEXT);
+
+INSERT INTO Items VALUES
+  (1, 1, 20, 0, 0, '', 'Icon_Cash', 1.0, 0, 0, 'my_cash_text', 'my_cash_text', 0, 0, 'Cash'),
+  (201, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C1_desc', 'item_Level_01_C1_name', 1, 101, 'Level_01_C1'),
+  (202, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C1_desc', 'item_Level_02_C1_name', 2, 101, 'Level_02_C1'),
+  (203, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C1_desc', 'item_Level_03_C1_name', 3, 101, 'Level_03_C1'),
+  (204, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C1_desc', 'item_Level_04_C1_name', 4, 101, 'Level_04_C1'),
+  (205, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C1_desc', 'item_Level_05_C1_name', 5, 101, 'Level_05_C1'),
+  (211, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C2_desc', 'item_Level_01_C2_name', 1, 102, 'Level_01_C2'),
+  (212, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C2_desc', 'item_Level_02_C2_name', 2, 102, 'Level_02_C2'),
+  (213, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C2_desc', 'item_Level_03_C2_name', 3, 102, 'Level_03_C2'),
+  (214, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C2_desc', 'item_Level_04_C2_name', 4, 102, 'Level_04_C2'),
+  (215, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C2_desc', 'item_Level_05_C2_name', 5, 102, 'Level_05_C2'),
+  (221, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C3_desc', 'item_Level_01_C3_name', 1, 103, 'Level_01_C3'),
+  (222, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C3_desc', 'item_Level_02_C3_name', 2, 103, 'Level_02_C3'),
+  (223, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C3_desc', 'item_Level_03_C3_name', 3, 103, 'Level_03_C3'),
+  (224, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C3_desc', 'item_Level_04_C3_name', 4, 103, 'Level_04_C3'),
+  (225, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C3_desc', 'item_Level_05_C3_name', 5, 103, 'Level_05_C3'),
+  (231, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C4_desc', 'item_Level_01_C4_name', 1, 104, 'Level_01_C4'),
+  (232, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C4_desc', 'item_Level_02_C4_name', 2, 104, 'Level_02_C4'),
+  (233, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C4_desc', 'item_Level_03_C4_name', 3, 104, 'Level_03_C4'),
+  (234, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C4_desc', 'item_Level_04_C4_name', 4, 104, 'Level_04_C4'),
+  (235, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C4_desc', 'item_Level_05_C4_name', 5, 104, 'Level_05_C4'),
+  (241, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C5_desc', 'item_Level_01_C5_name', 1, 105, 'Level_01_C5'),
+  (242, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C5_desc', 'item_Level_02_C5_name', 2, 105, 'Level_02_C5'),
+  (243, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C5_desc', 'item_Level_03_C5_name', 3, 105, 'Level_03_C5'),
+  (244, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C5_desc', 'item_Level_04_C5_name', 4, 105, 'Level_04_C5'),
+  (245, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C5_desc', 'item_Level_05_C5_name', 5, 105, 'Level_05_C5'),
+  (401, 14, 11, 0, 0, '', 'Icon_Arena_1', 0.0, 0, 1, 'item_Arena_1_desc', 'item_Arena_1_name', 1, 410, 'Arena_1'),
+  (402, 14, 11, 0, 0, '', 'Icon_Arena_2', 0.0, 0, 2, 'item_Arena_2_desc', 'item_Arena_2_name', 2, 410, 'Arena_2'),
+  (403, 14, 11, 0, 0, '', 'Icon_Arena_3', 0.0, 0, 3, 'item_Arena_3_desc', 'item_Arena_3_name', 3, 410, 'Arena_3');
+
+CREATE TABLE Chapters (ChapterId INTEGER, NameId TEXT, DescriptionId TEXT, AssetInfo TEXT, SortPosition INTEGER, ProgressGroup INTEGER, StoryId TEXT);
+
+INSERT INTO Chapters VALUES
+  (1, 'gen_chapter_1_name', 'gen_chapter_1_desc', 'Chapter_1', 1, 101, 'gen_txt_comic_c1_1'),
+  (2, 'gen_chapter_2_name', 'gen_chapter_2_desc', 'Chapter_2', 2, 102, 'gen_txt_comic_c2_1'),
+  (3, 'gen_chapter_3_name', 'gen_chapter_3_desc', 'Chapter_3', 3, 103, 'gen_txt_comic_c3_1'),
+  (4, 'gen_chapter_4_name', 'gen_chapter_4_desc', 'Chapter_4', 4, 104, 'gen_txt_comic_c4_1'),
+  (5, 'gen_chapter_5_name', 'gen_chapter_5_desc', 'Chapter_5', 5, 105, 'gen_txt_comic_c5_1');
+
+CREATE TABLE Bages (Id INTEGER, LevelId INTEGER, Bage1Score INTEGER, Bage2Score INTEGER, Bage3Score INTEGER);
+
+INSERT INTO Bages VALUES
+  (201, 201, 1000, 2500, 5000),
+  (202, 202, 1000, 2500, 5000),
+  (203, 203, 1000, 2500, 5000),
+  (204, 204, 1000, 2500, 5000),
+  (205, 205, 1000, 2500, 5000),
+  (211, 211, 2000, 5000, 10000),
+  (212, 212, 2000, 5000, 10000),
+  (213, 213, 2000, 5000, 10000),
+  (214, 214, 2000, 5000, 10000),
+  (215, 215, 2000, 5000, 10000),
+  (221, 221, 3000, 7500, 15000),
+  (222, 222, 3000, 7500, 15000),
+  (223, 223, 3000, 7500, 15000),
+  (224, 224, 3000, 7500, 15000),
+  (225, 225, 3000, 7500, 15000),
+  (231, 231, 4000, 10000, 20000),
+  (232, 232, 4000, 10000, 20000),
+  (233, 233, 4000, 10000, 20000),
+  (234, 234, 4000, 10000, 20000),
+  (235, 235, 4000, 10000, 20000),
+  (241, 241, 5000, 12500, 25000),
+  (242, 242, 5000, 12500, 25000),
+  (243, 243, 5000, 12500, 25000),
+  (244, 244, 5000, 12500, 25000),
+  (245, 245, 5000, 12500, 25000);
+
 CREATE TABLE Challanges (ChallangeId INTEGER, NameId TEXT, DescriptionId TEXT, TrackId INTEGER, TargetValue REAL);
 
 INSERT INTO Challanges VALUES

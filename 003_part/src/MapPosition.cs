@@ -95,6 +95,14 @@ public class MapPosition : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Each time the map's menu shows, it scrolls to the last won level or the furthest unlocked one.
+	/// </summary>
+	private void MenuShow()
+	{
+		SetPosition(DIContainer.GetLastLevel());
+	}
+
+	/// <summary>
 	/// Finds the highest level.
 	/// </summary>
 	private void FindHighestLevel()

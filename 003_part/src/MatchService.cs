@@ -3,10 +3,7 @@
 /// </summary>
 public class MatchService
 {
-    public string LevelName
-    {
-        get { throw new System.NotImplementedException(); }
-    }
+    public string LevelName { get; private set; }
 
     public GameMode Mode
     {

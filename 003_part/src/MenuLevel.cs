@@ -56,10 +56,27 @@ public class MenuLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// The arena index of this level, or -1 when it is no arena.
+    /// The arena index (0 to 2) of this node's level, or -1 when it is no arena. A node without an
+    /// item of its own, like the one of the challenges menu, stands for the arena about to start,
+    /// else for the level last played.
     /// </summary>
     public int Level()
     {
-        throw new System.NotImplementedException();
+        Item item;
+        if (m_itemId > 0)
+        {
+            item = DIContainer.GetItemDb().GetItem(m_itemId);
+        }
+        else
+        {
+            string name = Menu_Challenges.TargetLevelName;
+            item = DIContainer.GetLevelService().GetLevelByName(string.IsNullOrEmpty(name) ? DIContainer.GetMatchService().LevelName : name);
+        }
+        return item != null && item.ProgressGroup == ArenaProgressGroup ? item.Level - 1 : -1;
     }
+
+    /// <summary>
+    /// The progress group of the arena levels.
+    /// </summary>
+    public const int ArenaProgressGroup = 410;
 }

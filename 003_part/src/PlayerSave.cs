@@ -33,6 +33,15 @@ public class PlayerSave : ISerializedPlayerProfile
     private List<ChallangeService.Challange> m_challanges = new List<ChallangeService.Challange>();
     [DataMember(Name = "ranks")]
     private int[] m_ranks = new int[3];
+    [DataMember(Name = "scores")]
+    private Dictionary<string, int> m_highScores = new Dictionary<string, int>();
+    [DataMember(Name = "itemTrackers")]
+    private Dictionary<int, Tracker> m_itemTrackers = new Dictionary<int, Tracker>();
+
+    /// <summary>
+    /// The level that a new profile can play.
+    /// </summary>
+    private const string FirstLevel = "Level_01_C1";
 
     [DataMember(Name = "musicMute")]
     public bool m_MusicMute;
@@ -127,34 +136,87 @@ public class PlayerSave : ISerializedPlayerProfile
         get { return m_challanges; }
     }
 
+    /// <summary>
+    /// The tracker of one item; without create, null when the item has none yet.
+    /// </summary>
     public Tracker GetItemTracker(int itemId, bool create)
     {
-        throw new System.NotImplementedException();
+        Tracker tracker;
+        if (!m_itemTrackers.TryGetValue(itemId, out tracker) && create)
+        {
+            tracker = new Tracker();
+            m_itemTrackers[itemId] = tracker;
+        }
+        return tracker;
     }
 
+    /// <summary>
+    /// The best score of a completed level (by its name), else 0.
+    /// </summary>
     public int GetHighScore(string level)
     {
-        throw new System.NotImplementedException();
+        int score;
+        return level != null && m_highScores.TryGetValue(level, out score) ? score : 0;
     }
 
     public bool LevelCompleted(string level)
     {
-        throw new System.NotImplementedException();
+        return level != null && m_highScores.ContainsKey(level);
     }
 
+    /// <summary>
+    /// The badges earned on a level: one for each of its Bages thresholds that its high score reaches.
+    /// </summary>
     public int GetBages(string level)
     {
-        throw new System.NotImplementedException();
+        Item item = new LevelService().GetLevelByName(level);
+        BagesDB.BageData bages = item != null ? DIContainer.GetBagesDb().GetBages(item.ItemId) : null;
+        if (bages == null || !LevelCompleted(level))
+        {
+            return 0;
+        }
+        int score = GetHighScore(level);
+        int count = 0;
+        foreach (long threshold in new long[] { bages.m_bage1Score, bages.m_bage2Score, bages.m_bage3Score })
+        {
+            if (score >= threshold)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
+    /// <summary>
+    /// The badges earned on all levels.
+    /// </summary>
     public int Bages
     {
-        get { throw new System.NotImplementedException(); }
+        get
+        {
+            int count = 0;
+            foreach (string level in m_highScores.Keys)
+            {
+                count += GetBages(level);
+            }
+            return count;
+        }
     }
 
+    /// <summary>
+    /// How many levels are unlocked.
+    /// </summary>
     public int GetLevelCount()
     {
-        throw new System.NotImplementedException();
+        int count = 0;
+        foreach (Item level in DIContainer.GetDatabaseService().ExecuteQuery<Item>("SELECT * FROM Items WHERE Type = 14 AND Target = 11"))
+        {
+            if (m_inventory.HasItem((int)level.ItemId, 1))
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     public int GetRank(int arena)
@@ -208,6 +270,19 @@ public class PlayerSave : ISerializedPlayerProfile
         if (m_ranks == null)
         {
             m_ranks = new int[3];
+        }
+        if (m_highScores == null)
+        {
+            m_highScores = new Dictionary<string, int>();
+        }
+        if (m_itemTrackers == null)
+        {
+            m_itemTrackers = new Dictionary<int, Tracker>();
+        }
+        Item first = new LevelService().GetLevelByName(FirstLevel);
+        if (first != null)
+        {
+            m_inventory.EnshureCount((int)first.ItemId, 1, true);
         }
     }
 }

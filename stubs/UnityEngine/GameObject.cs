@@ -150,6 +150,7 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(componentType, true);
             Attach(c);
+            Cloner.SerializedDefaults(c);
             if (c is MonoBehaviour mb)
             {
                 mb.UpdateActive(activeInHierarchy);

@@ -179,6 +179,7 @@ namespace UnityEngine
                 }
                 var copy = (Component)Activator.CreateInstance(comp.GetType(), true);
                 go.Attach(copy);
+                SerializedDefaults(copy);
                 if (comp is Behaviour b)
                 {
                     ((Behaviour)copy).m_enabled = b.m_enabled;
@@ -196,6 +197,33 @@ namespace UnityEngine
         {
             return t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour)
                 || t == typeof(MonoBehaviour) || t == typeof(Transform) || t == typeof(object);
+        }
+
+        /// <summary>Gives unset serialized strings, arrays and lists the empty values the engine's serializer gives.</summary>
+        internal static void SerializedDefaults(Component c)
+        {
+            for (Type t = c.GetType(); !IsEngineBase(t); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!IsSerialized(f) || f.GetValue(c) != null)
+                    {
+                        continue;
+                    }
+                    if (f.FieldType == typeof(string))
+                    {
+                        f.SetValue(c, string.Empty);
+                    }
+                    else if (f.FieldType.IsArray)
+                    {
+                        f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    }
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                    }
+                }
+            }
         }
 
         internal static bool IsSerialized(FieldInfo f)

@@ -41,6 +41,17 @@ public static class Layout
         return go.AddComponent<MenuCommand>().With("m_type", type).With("m_value", value);
     }
 
+    /// <summary>An animation holding clips of the given length.</summary>
+    public static Animation Anim(GameObject go, float length, params string[] clips)
+    {
+        Animation anim = go.GetComponent<Animation>() ?? go.AddComponent<Animation>();
+        foreach (string clip in clips)
+        {
+            anim.AddClip(new AnimationClip(length), clip);
+        }
+        return anim;
+    }
+
     /// <summary>A menu with show and hide animations of the given length.</summary>
     public static Menu Menu(string name, bool isStartMenu, string backMenu, float animLength)
     {

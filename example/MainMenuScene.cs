@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// What the first scene holds: the background, the main menu, the options and credits menus, the
-/// chapter, level and arena lists, the overlays with the back key handler, and the popups.
+/// chapter, level and arena lists, the challenges, ranks and achievements, the overlays with the
+/// back key handler, and the popups.
 /// </summary>
 public static class MainMenuScene
 {
@@ -26,6 +27,7 @@ public static class MainMenuScene
         Layout.Button(go, "Btn_Play", "gen_btn_play", MenuCommandType.ChangeMenu, "Menu_ChapterSelection");
         Layout.Button(go, "Btn_Arena", "gen_btn_arena", MenuCommandType.ChangeMenu, "Menu_ArenaSelection");
         Layout.Button(go, "Btn_Achievements", "gen_btn_achievements", MenuCommandType.ChangeMenu, "Menu_Achievements");
+        Layout.Button(go, "Btn_Ranks", null, MenuCommandType.ChangeMenu, "Menu_Ranks");
         Layout.Button(go, "Btn_Options", null, MenuCommandType.ChangeMenu, "Menu_Options");
         GameObject moreGames = Layout.Child(go, "MoreGames");
         Layout.Label(moreGames, "Label", "mm_btn_moregames");
@@ -39,16 +41,15 @@ public static class MainMenuScene
             .With("mULable", Layout.Label(go, "Lbl_Share", null));
         go.SetActive(true);
 
-        Menu options = Layout.Menu("Menu_Options", false, "Menu_Main", 0.25f);
-        Layout.Label(options.gameObject, "Lbl_Language", "mo_btn_language");
-        Layout.Button(options.gameObject, "Btn_Credits", "mo_btn_credits", MenuCommandType.ChangeMenu, "Menu_Credits");
-        Layout.Button(options.gameObject, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
-        options.gameObject.SetActive(true);
+        BuildOptions();
 
         BuildCredits();
         BuildChapterSelection();
         BuildLevelSelection();
         BuildArenaSelection();
+        BuildChallenges(true);
+        BuildRanks();
+        BuildAchievements();
 
         var uiRoot = new GameObject("UI Root");
         uiRoot.SetActive(false);
@@ -61,7 +62,133 @@ public static class MainMenuScene
 
         Layout.Confirmation();
         Layout.ErrorPopup();
+        var dialog = new GameObject("Dialog");
+        dialog.SetActive(false);
+        dialog.AddComponent<DialogDisplay>().With("m_text", Layout.Label(dialog, "Text", null));
+        dialog.SetActive(true);
         return main;
+    }
+
+    /// <summary>The options: reset, control toggles, language, credits and the version.</summary>
+    public static Menu BuildOptions()
+    {
+        Menu menu = Layout.Menu("Menu_Options", false, "Menu_Main", 0.25f);
+        GameObject go = menu.gameObject;
+        Layout.Button(go, "Btn_Language", "mo_btn_language", MenuCommandType.SendMessage, "ToggleLanguage");
+        Layout.Label(go, "Lbl_Language", "my_language_text");
+        Layout.Button(go, "Btn_Reset", "mo_btn_resetgame", MenuCommandType.SendMessage, "ResetGame");
+        MenuCommand flip = Layout.Button(go, "Btn_Flip", null, MenuCommandType.SendMessage, "ToggleFlipControls");
+        MenuCommand dpad = Layout.Button(go, "Btn_Dpad", null, MenuCommandType.SendMessage, "ToggleStaticDpad");
+        Layout.Button(go, "Btn_Credits", "mo_btn_credits", MenuCommandType.ChangeMenu, "Menu_Credits");
+        Layout.Button(go, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
+        go.AddComponent<Menu_Options>()
+            .With("m_labelFlipControls", flip.GetComponent<UILabel>())
+            .With("m_labelStaticDpad", dpad.GetComponent<UILabel>())
+            .With("m_iconFlipControls", Layout.Child(flip.gameObject, "Icon").AddComponent<UISprite>())
+            .With("m_iconStaticDpad", Layout.Child(dpad.gameObject, "Icon").AddComponent<UISprite>())
+            .With("m_version", Layout.Label(go, "Lbl_Version", null));
+        go.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>One challenge panel of the challenges menu.</summary>
+    private static DisplayChallange Quest(GameObject parent, string name)
+    {
+        GameObject go = Layout.Child(parent, name);
+        Layout.Anim(go, 0.2f, "Arena_QuestEnter", "Arena_QuestCleared_Reset", "Arena_QuestLeave", "Arena_QuestCleared");
+        return go.AddComponent<DisplayChallange>()
+            .With("m_name", Layout.Label(go, "Name", null))
+            .With("m_description", Layout.Label(go, "Description", null))
+            .With("m_progress", Layout.Label(go, "Progress", null))
+            .With("m_done", Layout.Child(go, "Done"))
+            .With("m_anim", go.GetComponent<Animation>())
+            .With("m_awardAnim", "Arena_QuestCleared");
+    }
+
+    /// <summary>
+    /// The challenges of an arena with the player's rank and next reward; inMenu is false where the
+    /// menu shows a match's results.
+    /// </summary>
+    public static Menu BuildChallenges(bool inMenu)
+    {
+        Menu menu = Layout.Menu("Menu_Challenges", false, "Menu_ArenaSelection", 0.25f);
+        GameObject go = menu.gameObject;
+        Layout.Anim(go, 0.25f, "Menu_Challenges_Leave");
+        var quests = new[] { Quest(go, "Quest1"), Quest(go, "Quest2"), Quest(go, "Quest3") };
+        GameObject reward = Layout.Child(go, "Reward");
+        Layout.Anim(reward, 0.2f, "Arena_RewardLeave", "Arena_RewardEnter");
+        MenuCommand start = Layout.Button(go, "Btn_Start", "gen_btn_play", MenuCommandType.SendMessage, "StartArena");
+        MenuCommand next = Layout.Button(go, "Btn_Next", "gen_btn_continue", MenuCommandType.SendMessage, "NextBtnPressed");
+        Layout.Anim(next.gameObject, 0.2f, "Enter");
+        next.gameObject.AddComponent<ChallengesResNextBtn>().With("m_menu", go);
+        go.AddComponent<MenuLevel>();
+        go.AddComponent<Menu_Challenges>()
+            .With("m_challanges", quests)
+            .With("m_questInfo", System.Array.ConvertAll(quests, q => q.GetComponent<Animation>()))
+            .With("m_unlockInfo", Layout.Anim(Layout.Child(go, "UnlockInfo"), 0.2f, "Arena_NewRank"))
+            .With("m_reward", reward.GetComponent<Animation>())
+            .With("m_hideResault", new[] { start.gameObject })
+            .With("m_hideView", new[] { start.gameObject, next.gameObject })
+            .With("m_hideStart", new[] { next.gameObject })
+            .With("m_currentRankTitle", Layout.Label(go, "RankTitle", null))
+            .With("m_currentRankIcon", Layout.Child(go, "RankIcon").AddComponent<UISprite>())
+            .With("m_currentLevel", Layout.Label(go, "RankLevel", null))
+            .With("m_rewardIcon", Layout.Child(reward, "Icon").AddComponent<UISprite>())
+            .With("m_rewardText", Layout.Label(reward, "Count", null))
+            .With("m_noRewardText", Layout.Label(reward, "Max", null))
+            .With("m_level", go.GetComponent<MenuLevel>())
+            .With("m_menu", inMenu)
+            .With("m_animNextBtn", next.GetComponent<Animation>())
+            .With("m_arenaName", Layout.Label(go, "ArenaName", null));
+        go.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>The list of prestige ranks.</summary>
+    public static Menu BuildRanks()
+    {
+        EngineHost.BuildingPrefab = true;
+        var blueprint = new GameObject("Rank");
+        blueprint.AddComponent<PrestigeDisplay>()
+            .With("m_name", Layout.Label(blueprint, "Name", null))
+            .With("m_level", Layout.Label(blueprint, "Level", null))
+            .With("m_reached", Layout.Child(blueprint, "Reached"));
+        blueprint.AddComponent<UIDragObject>();
+        blueprint.AddComponent<UIDragPanelContents>();
+        EngineHost.BuildingPrefab = false;
+
+        Menu menu = Layout.Menu("Menu_Ranks", false, "Menu_Main", 0.25f);
+        GameObject grid = Layout.Child(menu.gameObject, "Grid");
+        grid.AddComponent<UIDraggablePanel>();
+        menu.gameObject.AddComponent<Menu_Ranks>()
+            .With("m_blueprint", blueprint)
+            .With("m_list", grid.AddComponent<UIGrid>().With("sorted", true));
+        menu.gameObject.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>The achievements by category, with the reached ones marked.</summary>
+    public static Menu BuildAchievements()
+    {
+        EngineHost.BuildingPrefab = true;
+        var category = new GameObject("Category");
+        category.AddComponent<AchievementCategoryDisplay>().With("m_name", Layout.Label(category, "Name", null));
+        category.AddComponent<UIDragObject>();
+        var achievement = new GameObject("Achievement");
+        achievement.AddComponent<AchievementDisplay>()
+            .With("m_name", Layout.Label(achievement, "Name", null))
+            .With("m_description", Layout.Label(achievement, "Description", null))
+            .With("m_done", Layout.Child(achievement, "Done"));
+        achievement.AddComponent<UIDragObject>();
+        EngineHost.BuildingPrefab = false;
+
+        Menu menu = Layout.Menu("Menu_Achievements", false, "Menu_Main", 0.25f);
+        menu.gameObject.AddComponent<Menu_Achievements>()
+            .With("m_blueprintCategory", category)
+            .With("m_blueprintAcivement", achievement)
+            .With("m_list", Layout.Child(menu.gameObject, "Grid").AddComponent<UIGrid>().With("sorted", true));
+        menu.gameObject.SetActive(true);
+        return menu;
     }
 
     /// <summary>A level node of the level and arena lists, whose button carries out the given command.</summary>

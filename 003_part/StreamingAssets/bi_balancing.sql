@@ -71,6 +71,42 @@ INSERT INTO Bages VALUES
   (244, 244, 5000, 12500, 25000),
   (245, 245, 5000, 12500, 25000);
 
+CREATE TABLE Prestige (PrestigeId INTEGER, Level INTEGER, NameId TEXT, PrestigeRequired INTEGER);
+
+INSERT INTO Prestige VALUES
+  (4, 4, 'rank_champion', 600),
+  (5, 5, 'rank_legend', 1000),
+  (6, 6, 'rank_immortal', 1500),
+  (7, 7, 'rank_god', 2100),
+  (1, 1, 'rank_soldier', 0),
+  (2, 2, 'rank_warrior', 100),
+  (3, 3, 'rank_hero', 300);
+
+CREATE TABLE AchievementCategory (AchievementCategoryId INTEGER, NameId TEXT, SortPosition INTEGER);
+
+INSERT INTO AchievementCategory VALUES
+  (1, 'ach_cat_general_name', 1),
+  (2, 'ach_cat_story_name', 2),
+  (3, 'ach_cat_challenge_name', 3);
+
+CREATE TABLE Achievements (AchievementId INTEGER, AchievementCategoryId INTEGER, NameId TEXT, DescriptionId TEXT, TrackId INTEGER, TargetValue REAL, AchievementType INTEGER, SortPosition INTEGER);
+
+INSERT INTO Achievements VALUES
+  (1, 1, 'ach_Collect_500_Dollars_from_any_arena_name', 'ach_Collect_500_Dollars_from_any_arena_desc', 101, 500.0, 1, 1),
+  (2, 1, 'ach_Collect_1000_Dollars_from_any_arena_name', 'ach_Collect_1000_Dollars_from_any_arena_desc', 101, 1000.0, 1, 2),
+  (3, 1, 'ach_Collect_5000_Dollars_from_any_arena_name', 'ach_Collect_5000_Dollars_from_any_arena_desc', 101, 5000.0, 1, 3),
+  (4, 1, 'ach_Collect_25000_Dollars_from_any_arena_name', 'ach_Collect_25000_Dollars_from_any_arena_desc', 101, 25000.0, 1, 4),
+  (5, 1, 'ach_Resurrection_revive_the_VIP_once_name', 'ach_Resurrection_revive_the_VIP_once_desc', 40, 1.0, 1, 5),
+  (6, 1, 'ach_Enemies_killed_total_100_name', 'ach_Enemies_killed_total_100_desc', 0, 100.0, 1, 6),
+  (7, 1, 'ach_Unlock_all_arenas_name', 'ach_Unlock_all_arenas_desc', 107, 3.0, 1, 7),
+  (8, 2, 'ach_Complete_Chapter_1_name', 'ach_Complete_Chapter_1_desc', 20, 5.0, 1, 1),
+  (9, 2, 'ach_Complete_Chapter_2_name', 'ach_Complete_Chapter_2_desc', 21, 5.0, 1, 2),
+  (10, 2, 'ach_Complete_Chapter_3_name', 'ach_Complete_Chapter_3_desc', 22, 5.0, 1, 3),
+  (11, 2, 'ach_Complete_Chapter_4_name', 'ach_Complete_Chapter_4_desc', 23, 5.0, 1, 4),
+  (12, 2, 'ach_Complete_Chapter_5_name', 'ach_Complete_Chapter_5_desc', 24, 5.0, 1, 5),
+  (13, 3, 'ach_Complete_10_challenge_mode_mission_name', 'ach_Complete_10_challenge_mode_mission_desc', 31, 10.0, 1, 1),
+  (14, 3, 'ach_Complete_100_challenge_mode_mission_name', 'ach_Complete_100_challenge_mode_mission_desc', 31, 100.0, 1, 2);
+
 CREATE TABLE Challanges (ChallangeId INTEGER, NameId TEXT, DescriptionId TEXT, TrackId INTEGER, TargetValue REAL);
 
 INSERT INTO Challanges VALUES
@@ -217,16 +253,16 @@ CREATE TABLE Rewards (RewardId INTEGER, Type INTEGER, AssetInfo TEXT, Count INTE
 INSERT INTO Rewards VALUES
   (1, 1, 'Icon_Cash', 100, 0),
   (2, 0, 'Icon_Grenade', 3, 124),
-  (3, 1, 'Icon_Cash', 300, 0),
+  (3, 2, 'Icon_Prestige', 100, 0),
   (4, 1, 'Icon_Cash', 400, 0),
   (5, 1, 'Icon_Cash', 500, 0),
   (6, 1, 'Icon_Cash', 200, 0),
   (7, 1, 'Icon_Cash', 400, 0),
-  (8, 1, 'Icon_Cash', 600, 0),
+  (8, 2, 'Icon_Prestige', 200, 0),
   (9, 1, 'Icon_Cash', 800, 0),
   (10, 1, 'Icon_Cash', 1000, 0),
   (11, 1, 'Icon_Cash', 300, 0),
   (12, 1, 'Icon_Cash', 600, 0),
-  (13, 1, 'Icon_Cash', 900, 0),
+  (13, 2, 'Icon_Prestige', 300, 0),
   (14, 1, 'Icon_Cash', 1200, 0),
   (15, 1, 'Icon_Cash', 1500, 0);

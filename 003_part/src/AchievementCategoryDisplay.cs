@@ -1,3 +1,4 @@
+using ChBgLib.Text;
 using UnityEngine;
 
 /// <summary>
@@ -5,8 +6,11 @@ using UnityEngine;
 /// </summary>
 public class AchievementCategoryDisplay : MonoBehaviour
 {
+    [SerializeField]
+    private UILabel m_name;
+
     public void SetData(Menu_Achievements.AchievementCategoryRow row)
     {
-        throw new System.NotImplementedException();
+        m_name.text = LocaHelper.Tr(row.m_nameId);
     }
 }

@@ -57,7 +57,7 @@ public class ChallangeService
                 {
                     Mission mission = MissionDB.GetMission(m_missionId);
                     List<ChallangeRow> rows = DIContainer.GetDatabaseService().ExecuteQuery<ChallangeRow>(
-                        "SELECT * FROM Challanges WHERE ChallangeId=" + mission.ChallangeId);
+                        "SELECT * FROM Challanges WHERE ChallangeId=@p0", mission.ChallangeId);
                     m_row = rows[0];
                 }
                 return m_row;
@@ -73,9 +73,17 @@ public class ChallangeService
     {
         get
         {
-            m_observer.Check();
+            Check();
             return m_challanges;
         }
+    }
+
+    /// <summary>
+    /// Marks the challenges whose tracks have reached their targets since the last check.
+    /// </summary>
+    public void Check()
+    {
+        m_observer.Check();
     }
 
     public void LoadProgress(int arena)
@@ -90,9 +98,15 @@ public class ChallangeService
         Observe(save);
     }
 
+    /// <summary>
+    /// Replaces the arena's set with new challenges at the player's current rank.
+    /// </summary>
     public void RenewChallanges()
     {
-        throw new System.NotImplementedException();
+        PlayerSave save = DIContainer.GetProfileMgr().CurrentProfile;
+        save.Challanges.RemoveAll(c => c.m_arena == m_arena);
+        Choose(save);
+        Observe(save);
     }
 
     /// <summary>

@@ -216,6 +216,7 @@ public static class DIContainer
         }
         m_rewardService = new RewardService();
         m_rewardService.Init();
+        SetAchievementService(new AchievementService());
         m_lastLevel.m_itemId = 0;
         m_lastLevel.m_nextLevelId = 0;
         m_lastLevel.m_newChapter = false;

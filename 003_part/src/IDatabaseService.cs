@@ -25,6 +25,13 @@ public interface IDatabaseService
     /// <returns>Array of found objects or empty array if none were found</returns>
     List<T> ExecuteQuery<T>(string sql) where T : IDatabaseElement, new();
     /// <summary>
+    /// Executes a query whose values are given as parameters, named @p0, @p1 and so on in the sql.
+    /// </summary>
+    /// <args name="sql">The sql to execute</args>
+    /// <args name="parameters">The values of @p0, @p1 and so on</args>
+    /// <returns>Array of found objects or empty array if none were found</returns>
+    List<T> ExecuteQuery<T>(string sql, params object[] parameters) where T : IDatabaseElement, new();
+    /// <summary>
     /// Executes a non query statement on the database. An example for this is an "INSERT" statement.
     /// </summary>
     /// <args name="sql">The sql to execute</args>

@@ -3,8 +3,14 @@
 /// </summary>
 public class LoadingScreen
 {
+    /// <summary>
+    /// The level that holds the menus.
+    /// </summary>
+    public const string MenuSystem = "GameStart";
+
     public void LoadToMenu(string menu)
     {
-        throw new System.NotImplementedException();
+        DIContainer.GetMenuManager().SetTargetMenu(menu);
+        DIContainer.GetSystemLoader().LoadToSystem(MenuSystem);
     }
 }

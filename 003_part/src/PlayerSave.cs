@@ -23,8 +23,6 @@ public class PlayerSave : ISerializedPlayerProfile
     private bool m_staticDpad;
     [DataMember(Name = "tutorialStep")]
     private int m_tutorialStep;
-    [DataMember(Name = "cash")]
-    private int m_chashIngame;
     [DataMember(Name = "realMoney")]
     private float m_realMoneySpent;
     [DataMember(Name = "tracker")]
@@ -37,6 +35,19 @@ public class PlayerSave : ISerializedPlayerProfile
     private Dictionary<string, int> m_highScores = new Dictionary<string, int>();
     [DataMember(Name = "itemTrackers")]
     private Dictionary<int, Tracker> m_itemTrackers = new Dictionary<int, Tracker>();
+    [DataMember(Name = "awarded")]
+    private int[] m_awardedChallanges = new int[3];
+    [DataMember(Name = "allArenasDone")]
+    private bool m_allArenasDone;
+    [DataMember(Name = "prestige")]
+    private int m_prestige;
+    [DataMember(Name = "achievements")]
+    private IdStorrage m_achievements = new IdStorrage();
+
+    /// <summary>
+    /// The item whose count is the in-game cash.
+    /// </summary>
+    private const int CashItemId = 1;
 
     /// <summary>
     /// The level that a new profile can play.
@@ -103,9 +114,12 @@ public class PlayerSave : ISerializedPlayerProfile
         set { m_tutorialStep = value; }
     }
 
+    /// <summary>
+    /// The in-game cash, kept as the count of the cash item in the inventory.
+    /// </summary>
     public int ChashIngame
     {
-        get { return m_chashIngame; }
+        get { return m_inventory.ItemCount(CashItemId); }
     }
 
     public float RealMoneySpent
@@ -113,14 +127,40 @@ public class PlayerSave : ISerializedPlayerProfile
         get { return m_realMoneySpent; }
     }
 
+    /// <summary>
+    /// Adds cash, or takes it for a negative amount.
+    /// </summary>
     public void AddCashIngame(int amount)
     {
-        throw new System.NotImplementedException();
+        if (amount > 0)
+        {
+            m_inventory.AddItem(CashItemId, amount);
+        }
+        else if (amount < 0)
+        {
+            m_inventory.RemoveItem(CashItemId, -amount);
+        }
     }
 
     public void AddRealMoneySpent(float amount)
     {
-        throw new System.NotImplementedException();
+        m_realMoneySpent += amount;
+    }
+
+    /// <summary>
+    /// Prestige points, earned as rank rewards.
+    /// </summary>
+    public int Prestige
+    {
+        get { return m_prestige; }
+    }
+
+    /// <summary>
+    /// The ids of the achievements reached.
+    /// </summary>
+    public IdStorrage Achievements
+    {
+        get { return m_achievements; }
     }
 
     public Tracker GetTracker()
@@ -224,24 +264,81 @@ public class PlayerSave : ISerializedPlayerProfile
         return m_ranks[arena];
     }
 
-    public void UpdateRank()
+    /// <summary>
+    /// Counts a challenge of the arena as awarded.
+    /// </summary>
+    public void AwardChallange(int arena)
     {
-        throw new System.NotImplementedException();
+        m_awardedChallanges[arena]++;
     }
 
+    /// <summary>
+    /// Every three awarded challenges of an arena raise its rank by one, up to the highest rank, and
+    /// give the reward of the rank left behind.
+    /// </summary>
+    public void UpdateRank()
+    {
+        for (int arena = 0; arena < m_ranks.Length; arena++)
+        {
+            while (!MaxLevel(arena) && m_awardedChallanges[arena] >= 3 * (m_ranks[arena] + 1))
+            {
+                GiveReward(DIContainer.GetRewardService().GetReward((int)GetCurrentRank(arena).RewardId));
+                m_ranks[arena]++;
+            }
+        }
+    }
+
+    private void GiveReward(RewardService.Reward reward)
+    {
+        if (reward == null)
+        {
+            return;
+        }
+        switch (reward.Type)
+        {
+            case RewardType.Item:
+                m_inventory.AddItem(reward.ItemId, reward.Count);
+                break;
+            case RewardType.CashIngame:
+                AddCashIngame(reward.Count);
+                break;
+            case RewardType.Prestige:
+                m_prestige += reward.Count;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// True when the arena's rank is its highest.
+    /// </summary>
     public bool MaxLevel(int arena)
     {
-        throw new System.NotImplementedException();
+        return RankDB.GetRankArenaAndRank(arena, m_ranks[arena] + 1) == null;
     }
 
     public Rank GetCurrentRank(int arena)
     {
-        throw new System.NotImplementedException();
+        return RankDB.GetRankArenaAndRank(arena, m_ranks[arena]);
     }
 
+    /// <summary>
+    /// True once, the first time that every arena is at its highest rank.
+    /// </summary>
     public bool FirstTimeAllArenasDone()
     {
-        throw new System.NotImplementedException();
+        if (m_allArenasDone)
+        {
+            return false;
+        }
+        for (int arena = 0; arena < m_ranks.Length; arena++)
+        {
+            if (!MaxLevel(arena))
+            {
+                return false;
+            }
+        }
+        m_allArenasDone = true;
+        return true;
     }
 
     public void SetParserVersionPropertyValue(string value)
@@ -278,6 +375,14 @@ public class PlayerSave : ISerializedPlayerProfile
         if (m_itemTrackers == null)
         {
             m_itemTrackers = new Dictionary<int, Tracker>();
+        }
+        if (m_awardedChallanges == null)
+        {
+            m_awardedChallanges = new int[3];
+        }
+        if (m_achievements == null)
+        {
+            m_achievements = new IdStorrage();
         }
         Item first = new LevelService().GetLevelByName(FirstLevel);
         if (first != null)

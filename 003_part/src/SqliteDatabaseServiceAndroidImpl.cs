@@ -58,12 +58,21 @@ public class SqliteDatabaseServiceAndroidImpl : IDatabaseService
 
     public List<object[]> ExecuteQuery(string sql)
     {
+        return Query(sql, new object[0]);
+    }
+
+    private List<object[]> Query(string sql, object[] parameters)
+    {
         var rows = new List<object[]>();
         try
         {
             using (SqliteCommand command = m_connection.CreateCommand())
             {
                 command.CommandText = sql;
+                for (int i = 0; i < parameters.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, parameters[i]);
+                }
                 using (SqliteDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
@@ -93,8 +102,13 @@ public class SqliteDatabaseServiceAndroidImpl : IDatabaseService
 
     public List<T> ExecuteQuery<T>(string sql) where T : IDatabaseElement, new()
     {
+        return ExecuteQuery<T>(sql, new object[0]);
+    }
+
+    public List<T> ExecuteQuery<T>(string sql, params object[] parameters) where T : IDatabaseElement, new()
+    {
         var result = new List<T>();
-        foreach (object[] row in ExecuteQuery(sql))
+        foreach (object[] row in Query(sql, parameters))
         {
             T element = new T();
             element.SetData(row);

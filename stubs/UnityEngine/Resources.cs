@@ -72,7 +72,23 @@ namespace UnityEngine
 
     public class AsyncOperation
     {
-        public bool isDone { get; internal set; }
+        private bool m_isDone;
+
+        /// <summary>Raised once the operation is done.</summary>
+        public event Action<AsyncOperation> completed;
+
+        public bool isDone
+        {
+            get { return m_isDone; }
+            internal set
+            {
+                m_isDone = value;
+                if (value && completed != null)
+                {
+                    completed(this);
+                }
+            }
+        }
 
         public float progress
         {

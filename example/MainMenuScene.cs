@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// What the first scene holds: the background, the main menu, the options and credits menus, the
-/// chapter, level and arena lists, the challenges, ranks and achievements, the overlays with the
-/// back key handler, and the popups.
+/// chapter, level and arena lists, the challenges, ranks and achievements, the cash store, the
+/// overlays with the back key handler, and the popups.
 /// </summary>
 public static class MainMenuScene
 {
@@ -28,6 +28,7 @@ public static class MainMenuScene
         Layout.Button(go, "Btn_Arena", "gen_btn_arena", MenuCommandType.ChangeMenu, "Menu_ArenaSelection");
         Layout.Button(go, "Btn_Achievements", "gen_btn_achievements", MenuCommandType.ChangeMenu, "Menu_Achievements");
         Layout.Button(go, "Btn_Ranks", null, MenuCommandType.ChangeMenu, "Menu_Ranks");
+        Layout.Button(go, "Btn_GetCash", "gen_btn_getcash", MenuCommandType.ChangeMenu, "Menu_GetCash");
         Layout.Button(go, "Btn_Options", null, MenuCommandType.ChangeMenu, "Menu_Options");
         GameObject moreGames = Layout.Child(go, "MoreGames");
         Layout.Label(moreGames, "Label", "mm_btn_moregames");
@@ -50,6 +51,7 @@ public static class MainMenuScene
         BuildChallenges(true);
         BuildRanks();
         BuildAchievements();
+        BuildGetCash();
 
         var uiRoot = new GameObject("UI Root");
         uiRoot.SetActive(false);
@@ -140,6 +142,26 @@ public static class MainMenuScene
             .With("m_menu", inMenu)
             .With("m_animNextBtn", next.GetComponent<Animation>())
             .With("m_arenaName", Layout.Label(go, "ArenaName", null));
+        go.SetActive(true);
+        return menu;
+    }
+
+    /// <summary>The cash packs of the store, and a med kit for in-game cash.</summary>
+    public static Menu BuildGetCash()
+    {
+        Menu menu = Layout.Menu("Menu_GetCash", false, "Menu_Main", 0.25f);
+        GameObject go = menu.gameObject;
+        go.AddComponent<Menu_GetCashPopup>();
+        for (int pack = 301; pack <= 304; pack++)
+        {
+            GameObject button = Layout.Button(go, "Btn_Pack" + pack, null, MenuCommandType.SendMessage, "TryBuyIap").With("m_parama", pack.ToString()).gameObject;
+            button.AddComponent<SetRefillCashDisplay>()
+                .With("m_itemId", pack)
+                .With("m_name", Layout.Label(button, "Name", null))
+                .With("m_price", Layout.Label(button, "Price", null).With("mText", "¥"));
+        }
+        Layout.Button(go, "Btn_Health", null, MenuCommandType.SendMessage, "TryBuyIap").With("m_parama", "123");
+        Layout.Button(go, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
         go.SetActive(true);
         return menu;
     }

@@ -29,9 +29,33 @@ INSERT INTO Items VALUES
   (243, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C5_desc', 'item_Level_03_C5_name', 3, 105, 'Level_03_C5'),
   (244, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C5_desc', 'item_Level_04_C5_name', 4, 105, 'Level_04_C5'),
   (245, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C5_desc', 'item_Level_05_C5_name', 5, 105, 'Level_05_C5'),
+  (122, 1, 0, 300, 0, '', 'Icon_Revive', 1.0, 5, 1, 'item_Revive_desc', 'item_Revive_name', 0, 0, 'Revive'),
+  (123, 1, 0, 200, 0, '', 'Icon_Health', 1.0, 5, 2, 'item_Health_desc', 'item_Health_name', 0, 0, 'Health'),
+  (124, 1, 0, 150, 0, '', 'Icon_Granade', 1.0, 5, 3, 'item_Granade_desc', 'item_Granade_name', 0, 0, 'Granade'),
+  (301, 1, 0, 0, 6, '301', 'Icon_CashPack_1', 2500.0, 6, 1, 'item_Iap_ingameCashoption1_desc', 'item_Iap_ingameCashoption1_name', 0, 0, 'CashPack_1'),
+  (302, 1, 0, 0, 12, '302', 'Icon_CashPack_2', 5000.0, 6, 2, 'item_Iap_ingameCashoption2_desc', 'item_Iap_ingameCashoption2_name', 0, 0, 'CashPack_2'),
+  (303, 1, 0, 0, 25, '303', 'Icon_CashPack_3', 10000.0, 6, 3, 'item_Iap_ingameCashoption3_desc', 'item_Iap_ingameCashoption3_name', 0, 0, 'CashPack_3'),
+  (304, 1, 0, 0, 50, '304', 'Icon_CashPack_4', 25000.0, 6, 4, 'item_Iap_ingameCashoption4_desc', 'item_Iap_ingameCashoption4_name', 0, 0, 'CashPack_4'),
   (401, 14, 11, 0, 0, '', 'Icon_Arena_1', 0.0, 0, 1, 'item_Arena_1_desc', 'item_Arena_1_name', 1, 410, 'Arena_1'),
   (402, 14, 11, 0, 0, '', 'Icon_Arena_2', 0.0, 0, 2, 'item_Arena_2_desc', 'item_Arena_2_name', 2, 410, 'Arena_2'),
   (403, 14, 11, 0, 0, '', 'Icon_Arena_3', 0.0, 0, 3, 'item_Arena_3_desc', 'item_Arena_3_name', 3, 410, 'Arena_3');
+
+CREATE TABLE ShopItems (ShopItemId INTEGER, ItemId INTEGER, OldCategoryId INTEGER, NewCategoryId INTEGER, Sorting INTEGER, SubCategory INTEGER);
+
+INSERT INTO ShopItems VALUES
+  (1, 123, 5, 1, 2, 0),
+  (2, 124, 5, 1, 1, 0),
+  (3, 122, 5, 1, 3, 1),
+  (4, 302, 6, 2, 2, 0),
+  (5, 301, 6, 2, 1, 0),
+  (6, 303, 6, 2, 3, 1),
+  (7, 304, 6, 2, 4, 2);
+
+CREATE TABLE Categories (CategoryId INTEGER, AssetInfo TEXT, SortPosition INTEGER, EquipItemId INTEGER, DisplayType INTEGER, NameId TEXT, TargetItemId INTEGER);
+
+INSERT INTO Categories VALUES
+  (1, 'Icon_Consumables;Icon_Consumables_Big', 1, 0, 0, 'shop_cat_Consumables_name', 0),
+  (2, 'Icon_BuyCash', 2, 0, 1, 'shop_cat_BuyCash_name', 0);
 
 CREATE TABLE Chapters (ChapterId INTEGER, NameId TEXT, DescriptionId TEXT, AssetInfo TEXT, SortPosition INTEGER, ProgressGroup INTEGER, StoryId TEXT);
 

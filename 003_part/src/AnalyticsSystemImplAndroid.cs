@@ -1,42 +1,68 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
-/// Flurry analytics through the Android bridge.
+/// Flurry analytics, called on the Flurry agent through the Android bridge. Off Android every call
+/// returns at once.
 /// </summary>
 public class AnalyticsSystemImplAndroid : IAnalyticsSystem
 {
+    private const string FlurryAgent = "com.flurry.android.FlurryAgent";
+
+    private static void CallAgent(string method, params object[] args)
+    {
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return;
+        }
+        using (var agent = new AndroidJavaClass(FlurryAgent))
+        {
+            agent.CallStatic(method, args);
+        }
+    }
+
+    private static AndroidJavaObject ToJavaMap(Dictionary<string, string> parameters)
+    {
+        var map = new AndroidJavaObject("java.util.HashMap");
+        foreach (KeyValuePair<string, string> pair in parameters)
+        {
+            map.Call<string>("put", pair.Key, pair.Value);
+        }
+        return map;
+    }
+
     public void StartFlurrySession(string apiKey)
     {
-        throw new System.NotImplementedException();
+        CallAgent("onStartSession", apiKey);
     }
 
     public void LogFlurryEvent(string eventName)
     {
-        throw new System.NotImplementedException();
+        CallAgent("logEvent", eventName);
     }
 
     public void LogFlurryTimedEvent(string eventName)
     {
-        throw new System.NotImplementedException();
+        CallAgent("logEvent", eventName, true);
     }
 
     public void LogFlurryEvent(string eventName, Dictionary<string, string> parameters)
     {
-        throw new System.NotImplementedException();
+        CallAgent("logEvent", eventName, ToJavaMap(parameters));
     }
 
     public void LogFlurryTimedEvent(string eventName, Dictionary<string, string> parameters)
     {
-        throw new System.NotImplementedException();
+        CallAgent("logEvent", eventName, ToJavaMap(parameters), true);
     }
 
     public void EndFlurryTimedEvent(string eventName)
     {
-        throw new System.NotImplementedException();
+        CallAgent("endTimedEvent", eventName);
     }
 
     public void EndFlurrySession()
     {
-        throw new System.NotImplementedException();
+        CallAgent("onEndSession");
     }
 }

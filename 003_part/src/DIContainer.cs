@@ -798,9 +798,17 @@ public static class DIContainer
         return m_HSAnalyticsWrapper;
     }
 
+    /// <summary>
+    /// The wrapper is started once it is made, so that the store's answers reach the purchase manager.
+    /// </summary>
     public static IPurchaseSystemWrapper GetPurchaseWrapper()
     {
-        return m_purchaseWrapper ?? (m_purchaseWrapper = new PurchaseSystemImplThree());
+        if (m_purchaseWrapper == null)
+        {
+            m_purchaseWrapper = new PurchaseSystemImplThree();
+            m_purchaseWrapper.Initialize(string.Empty);
+        }
+        return m_purchaseWrapper;
     }
 
     public static ITapjoyWrapper GetTapjoyWrapper()

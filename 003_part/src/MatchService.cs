@@ -34,12 +34,12 @@ public class MatchService
 
     public bool IsPaused()
     {
-        throw new System.NotImplementedException();
+        return m_paused;
     }
 
     public void SetPause(bool pause)
     {
-        throw new System.NotImplementedException();
+        m_paused = pause;
     }
 
     public void LevelStart()

@@ -5,9 +5,17 @@ using UnityEngine;
 /// </summary>
 public class FlipControler : MonoBehaviour
 {
+    private bool m_fliped;
+
     public bool Fliped
     {
-        get { throw new System.NotImplementedException(); }
-        set { throw new System.NotImplementedException(); }
+        get { return m_fliped; }
+        set
+        {
+            m_fliped = value;
+            Vector3 scale = transform.localScale;
+            scale.x = value ? -1f : 1f;
+            transform.localScale = scale;
+        }
     }
 }

@@ -1,13 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Mirrors the in-match controls for left-handed play.
+/// Mirrors the in-match display for left-handed play.
 /// </summary>
 public class FlipDisplay : MonoBehaviour
 {
+    private bool m_fliped;
+
     public bool Fliped
     {
-        get { throw new System.NotImplementedException(); }
-        set { throw new System.NotImplementedException(); }
+        get { return m_fliped; }
+        set
+        {
+            m_fliped = value;
+            Vector3 scale = transform.localScale;
+            scale.x = value ? -1f : 1f;
+            transform.localScale = scale;
+        }
     }
 }

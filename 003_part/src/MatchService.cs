@@ -11,9 +11,12 @@ public class MatchService
 
     public MatchState State { get; private set; }
 
+    /// <summary>
+    /// True until the player has finished the tutorial once.
+    /// </summary>
     public bool ShowTutorial
     {
-        get { throw new System.NotImplementedException(); }
+        get { return DIContainer.GetProfileMgr().CurrentProfile.TutorialStep == 0; }
     }
 
     /// <summary>
@@ -42,18 +45,35 @@ public class MatchService
         m_paused = pause;
     }
 
+    /// <summary>
+    /// The level's intro is over: the match runs, and the VIP's counters start over.
+    /// </summary>
     public void LevelStart()
     {
-        throw new System.NotImplementedException();
+        State = MatchState.Running;
+        VipHeals = 0;
+        DIContainer.SetVIPDeathToZero();
     }
+
+    /// <summary>
+    /// How often the VIP was healed in this match.
+    /// </summary>
+    public int VipHeals { get; private set; }
 
     public void VipHealth()
     {
-        throw new System.NotImplementedException();
+        VipHeals++;
     }
 
+    /// <summary>
+    /// The VIP is back on its feet; brought back by a revive, it counts as a death in DIContainer's
+    /// counter.
+    /// </summary>
     public void VipRevive(bool revived)
     {
-        throw new System.NotImplementedException();
+        if (revived)
+        {
+            DIContainer.IncVIPDeath();
+        }
     }
 }

@@ -3,7 +3,7 @@
 CREATE TABLE Items (ItemId INTEGER, Type INTEGER, Target INTEGER, PriceIngame INTEGER, PriceReal DECIMAL, StoreIdent TEXT, AssetInfo TEXT, Value REAL, CategoryId INTEGER, SortPosition INTEGER, DescriptionId TEXT, NameId TEXT, Level INTEGER, ProgressGroup INTEGER, TargetExt TEXT);
 
 INSERT INTO Items VALUES
-  (1, 1, 20, 0, 0, '', 'Icon_Cash', 1.0, 0, 0, 'my_cash_text', 'my_cash_text', 0, 0, 'Cash'),
+  (1, 1, 20, 0, 0, '', 'Pickup_Cash', 1.0, 0, 0, 'my_cash_text', 'my_cash_text', 0, 0, 'Cash'),
   (201, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 1, 'item_Level_01_C1_desc', 'item_Level_01_C1_name', 1, 101, 'Level_01_C1'),
   (202, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 2, 'item_Level_02_C1_desc', 'item_Level_02_C1_name', 2, 101, 'Level_02_C1'),
   (203, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C1_desc', 'item_Level_03_C1_name', 3, 101, 'Level_03_C1'),
@@ -29,9 +29,9 @@ INSERT INTO Items VALUES
   (243, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 3, 'item_Level_03_C5_desc', 'item_Level_03_C5_name', 3, 105, 'Level_03_C5'),
   (244, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 4, 'item_Level_04_C5_desc', 'item_Level_04_C5_name', 4, 105, 'Level_04_C5'),
   (245, 14, 11, 0, 0, '', 'Icon_Level', 0.0, 0, 5, 'item_Level_05_C5_desc', 'item_Level_05_C5_name', 5, 105, 'Level_05_C5'),
-  (122, 1, 0, 300, 0, '', 'Icon_Revive', 1.0, 5, 1, 'item_Revive_desc', 'item_Revive_name', 0, 0, 'Revive'),
-  (123, 1, 0, 200, 0, '', 'Icon_Health', 1.0, 5, 2, 'item_Health_desc', 'item_Health_name', 0, 0, 'Health'),
-  (124, 1, 0, 150, 0, '', 'Icon_Granade', 1.0, 5, 3, 'item_Granade_desc', 'item_Granade_name', 0, 0, 'Granade'),
+  (122, 1, 0, 300, 0, '', 'Pickup_Revive', 1.0, 5, 1, 'item_Revive_desc', 'item_Revive_name', 0, 0, 'Revive'),
+  (123, 1, 0, 200, 0, '', 'Pickup_Health', 1.0, 5, 2, 'item_Health_desc', 'item_Health_name', 0, 0, 'Health'),
+  (124, 1, 0, 150, 0, '', 'Pickup_Granade', 1.0, 5, 3, 'item_Granade_desc', 'item_Granade_name', 0, 0, 'Granade'),
   (301, 1, 0, 0, 6, '301', 'Icon_CashPack_1', 2500.0, 6, 1, 'item_Iap_ingameCashoption1_desc', 'item_Iap_ingameCashoption1_name', 0, 0, 'CashPack_1'),
   (302, 1, 0, 0, 12, '302', 'Icon_CashPack_2', 5000.0, 6, 2, 'item_Iap_ingameCashoption2_desc', 'item_Iap_ingameCashoption2_name', 0, 0, 'CashPack_2'),
   (303, 1, 0, 0, 25, '303', 'Icon_CashPack_3', 10000.0, 6, 3, 'item_Iap_ingameCashoption3_desc', 'item_Iap_ingameCashoption3_name', 0, 0, 'CashPack_3'),

@@ -1,12 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the prefab that an item's asset info names.
+/// Loads the prefab that an item's asset info names from the resources.
 /// </summary>
 public class AssetService
 {
     public GameObject Load(string assetInfo)
     {
-        throw new System.NotImplementedException();
+        GameObject prefab = Resources.Load(assetInfo) as GameObject;
+        if (prefab == null)
+        {
+            Debug.LogError("No asset " + assetInfo);
+        }
+        return prefab;
     }
 }

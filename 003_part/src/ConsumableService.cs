@@ -38,8 +38,15 @@ public class ConsumableService
         }
     }
 
+    /// <summary>
+    /// Tries to use the carried consumable of the type; without one nothing happens.
+    /// </summary>
     public void UseConsumable(ConsumableType type)
     {
-        throw new System.NotImplementedException();
+        ConsumableItem item;
+        if (m_items.TryGetValue(type, out item) && item != null)
+        {
+            item.TryUse();
+        }
     }
 }

@@ -773,11 +773,17 @@ public static class DIContainer
     }
 
     /// <summary>
-    /// These wrappers are created lazily on first request and then reused.
+    /// These wrappers are created lazily on first request and then reused. The social wrapper is
+    /// started once it is made, so that it hears the plug-in's events.
     /// </summary>
     public static ISocialSystemWrapper GetFacebookWrapper()
     {
-        return m_facebookWrapper ?? (m_facebookWrapper = new SocialSystemWrapperFacebookAndroidImpl());
+        if (m_facebookWrapper == null)
+        {
+            m_facebookWrapper = new SocialSystemWrapperFacebookAndroidImpl();
+            m_facebookWrapper.Initialize();
+        }
+        return m_facebookWrapper;
     }
 
     public static IAnalyticsSystem GetAnalyticsWrapper()

@@ -124,7 +124,7 @@ public class FBConnectButton : MonoBehaviour
         }
         DIContainer.GetProfileMgr().CurrentProfile.m_InvitedUsers = invitedUsers.Except(acceptedInvites).ToList();
         DIContainer.GetProfileMgr().SaveCurrentProfile();
-        DIContainer.GetFacebookWrapper().CheckNewHighScore(DIContainer.GetProfileMgr().CurrentProfile.GetHighScore(DIContainer.GetItemDb().GetItem(m_MenuLevel.ItemId).TargetExt));
+        CheckForNewHighscore();
         transform.parent.gameObject.SetActiveRecursively(false);
     }
 

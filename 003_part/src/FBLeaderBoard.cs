@@ -29,9 +29,18 @@ public class FBLeaderBoard : MonoBehaviour
         FacebookManager.loginFailedEvent -= FillDebugList;
     }
 
+    private void OnEnable()
+    {
+        FacebookManager.reauthorizationSucceededEvent -= ShowLeadboard;
+        FacebookManager.reauthorizationSucceededEvent += ShowLeadboard;
+        FacebookManager.loginFailedEvent -= FillDebugList;
+        FacebookManager.loginFailedEvent += FillDebugList;
+        ShowLeadboard();
+    }
+
     public void ShowLeadboard()
     {
-
+        DIContainer.GetFacebookWrapper().GetScores(DIContainer.GetFacebookWrapper().GetUserId(), OnGetScoresComplete);
     }
 
     private void FillDebugList(Prime31.P31Error error)

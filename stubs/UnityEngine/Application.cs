@@ -130,18 +130,12 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 
         public static bool GetKey(KeyCode key)
         {
             return s_held.Contains(key);
-        }
-
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return s_down.Contains(key);
         }
 
         public static bool GetKeyUp(KeyCode key)
@@ -157,7 +151,6 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            s_down.Clear();
             s_up.Clear();
         }
 

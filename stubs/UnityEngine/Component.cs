@@ -301,11 +301,6 @@ namespace UnityEngine
             m_invokes.Add(new KeyValuePair<float, string>(Time.time + time, methodName));
         }
 
-        public void CancelInvoke()
-        {
-            m_invokes.Clear();
-        }
-
         internal override void DestroyNow()
         {
             if (m_destroyed)
@@ -383,11 +378,6 @@ namespace UnityEngine
             return m_children[index];
         }
 
-        public Transform root
-        {
-            get { return m_parent == null ? this : m_parent.root; }
-        }
-
         /// <summary>Finds a child by name, or by a path of names such as "a/b".</summary>
         public Transform FindChild(string name)
         {
@@ -401,11 +391,6 @@ namespace UnityEngine
                 }
             }
             return current;
-        }
-
-        public Transform Find(string name)
-        {
-            return FindChild(name);
         }
 
         public Vector3 localPosition

@@ -66,12 +66,6 @@ namespace UnityEngine
             }
         }
 
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
-
         public Animation animation
         {
             get { return GetComponent<Animation>(); }

@@ -67,18 +67,6 @@ namespace UnityEngine
             }
         }
 
-        public static void Destroy(Object obj, float delay)
-        {
-            if (delay <= 0f)
-            {
-                Destroy(obj);
-            }
-            else
-            {
-                EngineHost.DestroyLater(obj, delay);
-            }
-        }
-
         public static void DestroyImmediate(Object obj)
         {
             if (!IsNull(obj))

@@ -89,11 +89,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
     }
 
     public class Camera : Behaviour

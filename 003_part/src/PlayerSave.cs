@@ -209,7 +209,7 @@ public class PlayerSave : ISerializedPlayerProfile
     /// </summary>
     public int GetBages(string level)
     {
-        Item item = new LevelService().GetLevelByName(level);
+        Item item = DIContainer.GetLevelService().GetLevelByName(level);
         BagesDB.BageData bages = item != null ? DIContainer.GetBagesDb().GetBages(item.ItemId) : null;
         if (bages == null || !LevelCompleted(level))
         {
@@ -384,6 +384,7 @@ public class PlayerSave : ISerializedPlayerProfile
         {
             m_achievements = new IdStorrage();
         }
+        // The profile is loaded before DIContainer has made its level service.
         Item first = new LevelService().GetLevelByName(FirstLevel);
         if (first != null)
         {

@@ -65,6 +65,7 @@ public class ArenaTests : SceneTest
         EngineHost.Run(10f);
         save.UpdateRank();
         Assert.Equal(0, save.GetRank(0));
+        Assert.Equal(1f, save.GetTracker().GetTrack((int)PlayerTrack.ChallangesDone).Value);
         Assert.False(MenuCommand.Locked);
 
         EngineHost.Levels["Arena_1"] = delegate { };
@@ -88,7 +89,6 @@ public class ArenaTests : SceneTest
         Menu_Challenges.TargetLevelName = "Arena_3";
         DIContainer.GetMenuManager().ActiveMenu = "Menu_Challenges";
         EngineHost.Run(10f);
-        Menu_Challenges.IsResault = false;
         BloodIncGUIUtil.StaticShowCash();
 
         Active("Btn_Next").SendMessage("OnClick");
@@ -181,6 +181,7 @@ public class ArenaTests : SceneTest
         PlayerSave old = FreshProfile();
         old.m_MusicMute = true;
         old.SysLanguage = SystemLanguage.Chinese;
+        old.LastSysLanguage = SystemLanguage.English;
         old.AddCashIngame(500);
         EngineHost.Run(1f);
         DIContainer.GetMenuManager().ActiveMenu = "Menu_Options";
@@ -193,6 +194,7 @@ public class ArenaTests : SceneTest
         Assert.NotSame(old, save);
         Assert.True(save.m_MusicMute);
         Assert.Equal(SystemLanguage.Chinese, save.SysLanguage);
+        Assert.Equal(SystemLanguage.English, save.LastSysLanguage);
         Assert.Equal(0, save.ChashIngame);
         Assert.Equal(3, DIContainer.GetChallangeService(2).Challanges.Count);
         Assert.True(save.Inventory.HasItem(201, 1));

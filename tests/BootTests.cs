@@ -13,6 +13,8 @@ public class BootTests : SceneTest
         Console.WriteLine("music muted " + save.m_MusicMute);
         Console.WriteLine("challanges " + DIContainer.GetChallangeService(2).Challanges.Count);
         Console.WriteLine("edition " + DIContainer.game_EDITON);
+        bool sent = AndroidJavaObject.Calls.Exists(c => c.ClassName == "com.flurry.android.FlurryAgent" && "session_start_event".Equals(c.Args[0]));
+        Console.WriteLine("session " + PlayerPrefs.GetInt("session_number", 0) + " sent " + sent);
         save.m_MusicMute = true;
         DIContainer.GetProfileMgr().SaveCurrentProfile();
     }
@@ -38,9 +40,12 @@ public class BootTests : SceneTest
     public void ProfileIsSavedAndFoundOnTheNextBoot()
     {
         string folder = TestHost.NewDataFolder();
-        Assert.Contains("music muted False", TestHost.RunFresh("BootTests", "Boot", folder, "language=Chinese"));
+        string first = TestHost.RunFresh("BootTests", "Boot", folder, "language=Chinese");
+        Assert.Contains("music muted False", first);
+        Assert.Contains("session 1 sent True", first);
         string second = TestHost.RunFresh("BootTests", "Boot", folder, "language=Chinese");
         Assert.Contains("music muted True", second);
+        Assert.Contains("session 2 sent True", second);
         Assert.Contains("Chinese 是", second);
     }
 

@@ -121,10 +121,10 @@ public class MatchFlowTests : SceneTest
         EngineHost.Run(1f);
         Assert.Equal(LoadingScreen.MenuSystem, Application.loadedLevelName);
         Assert.Equal("Menu_Challenges", DIContainer.GetMenuManager().ActiveMenu);
-        Assert.True(Menu_Challenges.IsResault);
         Assert.Null(Active("Btn_Start"));
         Assert.NotNull(Active("Btn_Next"));
+        Assert.False(Menu_Challenges.IsResault);
+        Assert.Equal(MatchState.StartUp, DIContainer.GetMatchService().State);
         EngineHost.Run(10f);
-        Menu_Challenges.IsResault = false;
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ChBgLib.Text;
 using UnityEngine;
@@ -19,6 +20,31 @@ public class ShopTests : SceneTest
     {
         GameObject popup = DIContainer.GetErrorMessagePopup().gameObject;
         return popup.activeSelf ? popup.transform.FindChild("Text").GetComponent<UILabel>().text : null;
+    }
+
+    /// <summary>
+    /// Runs in a fresh process of an operator edition: before any pack is pressed, the credits'
+    /// Privacy button asks the store to redeem a code, and the store answers with the code's pack.
+    /// </summary>
+    public static void Redeem()
+    {
+        AndroidJavaObject.Answers["ChukongType"] = "EDITON_EGAME";
+        MainMenuScene.Build();
+        EngineHost.Run(1f);
+        DIContainer.GetMenuManager().ActiveMenu = "Menu_Credits";
+        EngineHost.Run(1f);
+        Active("Btn_Privacy").SendMessage("OnClick");
+        if (ThreeIAPManager.purchaseReddemCodeEvent != null)
+        {
+            ThreeIAPManager.purchaseReddemCodeEvent("302");
+        }
+        Console.WriteLine(string.Join(",", ThreeIAP.Calls) + " cash " + DIContainer.GetProfileMgr().CurrentProfile.ChashIngame);
+    }
+
+    [Fact]
+    public void RedeemedCodeBeforeAnyPackAddsItsCash()
+    {
+        Assert.Contains("redemCode cash 5000", TestHost.RunFresh("ShopTests", "Redeem", TestHost.NewDataFolder()));
     }
 
     [Fact]

@@ -171,20 +171,6 @@ public class SocialTests : SceneTest
     }
 
     [Fact]
-    public void SessionStartEventCountsUp()
-    {
-        AndroidJavaObject.Calls.Clear();
-        int before = PlayerPrefs.GetInt("session_number", 0);
-        DIContainer.SendSessionStartFlurryEvent();
-        DIContainer.SendSessionStartFlurryEvent();
-        Assert.Equal(before + 2, PlayerPrefs.GetInt("session_number", 0));
-        AndroidCall last = AndroidJavaObject.Calls.FindLast(c => c.Method == "logEvent");
-        Assert.Equal("com.flurry.android.FlurryAgent", last.ClassName);
-        Assert.Equal("session_start_event", last.Args[0]);
-        Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "put" && (string)c.Args[0] == "session_start" && (string)c.Args[1] == (before + 2).ToString());
-    }
-
-    [Fact]
     public void AnalyticEventReachesTheAndroidBridgeByName()
     {
         AndroidJavaObject.Calls.Clear();

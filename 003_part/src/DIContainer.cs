@@ -228,6 +228,10 @@ public static class DIContainer
         SoundHelper.AddSounds();
 
         game_EDITON = ChukongType();
+        // Started with the other services, so that the store's answers are heard from the first
+        // moment, a redeemed code among them.
+        GetPurchaseWrapper();
+        SendSessionStartFlurryEvent();
 
         // Each prefab is instantiated only to read its UILabel and is destroyed right after. Unity
         // delays the destroy until the end of the frame, but the label still points at a destroyed

@@ -30,6 +30,14 @@ public class MatchService
         m_paused = false;
     }
 
+    /// <summary>
+    /// The match is left for the menus: not yet running again. The level name stays for a retry.
+    /// </summary>
+    public void EndMatch()
+    {
+        State = MatchState.StartUp;
+    }
+
     public MatchState GetState()
     {
         return State;

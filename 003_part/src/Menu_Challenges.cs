@@ -99,8 +99,10 @@ public class Menu_Challenges : MonoBehaviour
             m_arenaName.text = ChBgLib.Text.LocaHelper.Tr("text_arena0" + (m_arena + 1), "? Arena Name?");
         }
 
-        // Read once here because the layout choice below depends on the value at show time.
+        // Read once here and cleared, because the layout choice below depends on the value at show
+        // time and a later visit is no result.
         bool isResault = IsResault;
+        IsResault = false;
 
         int counter = 0;
 

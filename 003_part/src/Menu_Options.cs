@@ -32,9 +32,10 @@ public class Menu_Options : MonoBehaviour
 			bool sound = DIContainer.GetProfileMgr().CurrentProfile.m_SoundMute;
 			Debug.Log("Reset Game");
 			PlayerSave player = new PlayerSave();
-			// The fresh save takes over the system language from the old profile, so the language
-			// survives the reset.
+			// The fresh save takes over the system language and the device language recorded with
+			// it from the old profile, so the language survives the reset and the next start.
 			player.SysLanguage = DIContainer.GetProfileMgr().CurrentProfile.SysLanguage;
+			player.LastSysLanguage = DIContainer.GetProfileMgr().CurrentProfile.LastSysLanguage;
 			// The new save becomes the current profile before the services below reload, so they
 			// read the empty progress and not the old one.
 			DIContainer.GetProfileMgr().CurrentProfile = player;

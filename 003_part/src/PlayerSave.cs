@@ -265,11 +265,12 @@ public class PlayerSave : ISerializedPlayerProfile
     }
 
     /// <summary>
-    /// Counts a challenge of the arena as awarded.
+    /// Counts a challenge of the arena as awarded, and as one more arena mission done.
     /// </summary>
     public void AwardChallange(int arena)
     {
         m_awardedChallanges[arena]++;
+        GetTracker().TrackValue((PlayerSaveValueType)PlayerTrack.ChallangesDone, 1f);
     }
 
     /// <summary>

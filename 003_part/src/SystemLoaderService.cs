@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Loads a level or the menu system through the engine's level loading and tells when it is done.
-/// Loading a game level gets the match ready for it; the menu shown after a load is the menu manager's
-/// target menu, else the start menu.
+/// Loading a game level gets the match ready for it, and loading the menu system ends it; the menu
+/// shown after a load is the menu manager's target menu, else the start menu.
 /// </summary>
 public class SystemLoaderService
 {
@@ -28,6 +28,10 @@ public class SystemLoaderService
         if (level != null)
         {
             DIContainer.GetMatchService().PrepareLevel(name, level.ProgressGroup == MenuLevel.ArenaProgressGroup ? GameMode.Challange : GameMode.Story);
+        }
+        else if (name == LoadingScreen.MenuSystem)
+        {
+            DIContainer.GetMatchService().EndMatch();
         }
         AsyncOperation loading = Application.LoadLevelAsync(name);
         m_loading = loading;

@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// What the first scene holds: the background, the main menu, the options and credits menus, the
-/// chapter, level and arena lists, the challenges, ranks and achievements, the cash store, the
-/// overlays with the back key handler, and the popups.
+/// chapter list on the world map, the level and arena lists, the challenges, the results, ranks and
+/// achievements, the cash store, the overlays with the back key handler, and the popups.
 /// </summary>
 public static class MainMenuScene
 {
@@ -49,6 +50,7 @@ public static class MainMenuScene
         BuildLevelSelection();
         BuildArenaSelection();
         BuildChallenges(true);
+        BuildResults();
         BuildRanks();
         BuildAchievements();
         BuildGetCash();
@@ -146,6 +148,15 @@ public static class MainMenuScene
         return menu;
     }
 
+    /// <summary>The results after a match, with the way on to the map.</summary>
+    public static Menu BuildResults()
+    {
+        Menu menu = Layout.Menu("Menu_Results", false, null, 0.25f);
+        Layout.Button(menu.gameObject, "Btn_Map", "gen_btn_map", MenuCommandType.ChangeMenu, "Menu_ChapterSelection");
+        menu.gameObject.SetActive(true);
+        return menu;
+    }
+
     /// <summary>The cash packs of the store, and a med kit for in-game cash.</summary>
     public static Menu BuildGetCash()
     {
@@ -238,7 +249,41 @@ public static class MainMenuScene
         return go;
     }
 
-    /// <summary>The chapter list; a chapter opens its level list.</summary>
+    /// <summary>
+    /// The world map that scrolls with the chapter list: a node per chapter with its first level, and
+    /// the level nodes down the map, each chained to the next.
+    /// </summary>
+    private static void BuildMap(GameObject parent)
+    {
+        GameObject map = Layout.Child(parent, "Map");
+        map.AddComponent<MapPosition>().With("m_draggablePanel", map.AddComponent<UIDraggablePanel>());
+        MenuLevel previous = null;
+        int row = 0;
+        foreach (LevelService.Chapter chapter in DIContainer.GetDatabaseService().ExecuteQuery<LevelService.Chapter>("SELECT * FROM Chapters ORDER BY SortPosition ASC"))
+        {
+            GameObject node = Layout.Child(map, "Chapter" + chapter.ChapterId);
+            var levels = new List<Item>(DIContainer.GetLevelService().ListChapterLevel(chapter));
+            ChapterItemDisplay display = node.AddComponent<ChapterItemDisplay>().With("m_levelsPerChapter", levels.Count);
+            foreach (Item level in levels)
+            {
+                GameObject levelNode = Layout.Child(node, level.TargetExt);
+                levelNode.transform.position = new Vector3(0f, -100f * row++, 0f);
+                MenuLevel menuLevel = levelNode.AddComponent<MenuLevel>()
+                    .With("m_itemId", (int)level.ItemId).With("m_levelNr", level.Level).With("m_chapterId", (int)chapter.ChapterId);
+                if (display.FirstLevel == null)
+                {
+                    display.With("m_firstLevel", menuLevel);
+                }
+                if (previous != null)
+                {
+                    previous.With("m_nextLevel", menuLevel);
+                }
+                previous = menuLevel;
+            }
+        }
+    }
+
+    /// <summary>The chapter list on the world map; a chapter opens its level list.</summary>
     public static Menu BuildChapterSelection()
     {
         EngineHost.BuildingPrefab = true;
@@ -256,6 +301,8 @@ public static class MainMenuScene
         menu.gameObject.AddComponent<Menu_ChapterSelection>()
             .With("m_chapterRoot", grid.AddComponent<UIGrid>())
             .With("m_chapterBlueprint", blueprint);
+        BuildMap(menu.gameObject);
+        Layout.Button(menu.gameObject, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
         menu.gameObject.SetActive(true);
         return menu;
     }
@@ -272,6 +319,7 @@ public static class MainMenuScene
             .With("m_levelRoot", Layout.Child(go, "Levels").transform)
             .With("m_levelBlueprint", LevelBlueprint(MenuCommandType.ChangeSystem))
             .With("m_path", Layout.Child(go, "Path").AddComponent<RageSpline>());
+        Layout.Button(go, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
         go.SetActive(true);
         return menu;
     }
@@ -284,6 +332,7 @@ public static class MainMenuScene
         menu.gameObject.AddComponent<Menu_ArenaSelection>()
             .With("m_arenaRoot", grid.AddComponent<UIGrid>())
             .With("m_arenaBlueprint", LevelBlueprint(MenuCommandType.SendMessage));
+        Layout.Button(menu.gameObject, "Btn_Back", "gen_btn_back", MenuCommandType.Back, null);
         menu.gameObject.SetActive(true);
         return menu;
     }

@@ -13,11 +13,13 @@ public static class MatchScene
         EngineHost.Levels[LoadingScreen.MenuSystem] = delegate { MainMenuScene.Build(); };
         foreach (Item level in DIContainer.GetDatabaseService().ExecuteQuery<Item>("SELECT * FROM Items WHERE Type = 14 AND Target = 11"))
         {
-            EngineHost.Levels[level.TargetExt] = delegate { Build(); };
+            string map = level.ProgressGroup == MenuLevel.ArenaProgressGroup ? "Menu_ArenaSelection" : "Menu_LevelSelection";
+            EngineHost.Levels[level.TargetExt] = delegate { Build(map); };
         }
     }
 
-    public static Menu_Game Build()
+    /// <summary>The level's scene; its pause menu's Map button goes back to the given menu.</summary>
+    public static Menu_Game Build(string mapMenu)
     {
         var game = new GameObject("Menu_Game");
         game.SetActive(false);
@@ -44,7 +46,7 @@ public static class MatchScene
         paused.gameObject.AddComponent<Menu_GamePaused>();
         Layout.Button(paused.gameObject, "Btn_Resume", "gen_btn_resume", MenuCommandType.ChangeMenu, "Menu_Game");
         Layout.Button(paused.gameObject, "Btn_Refill", null, MenuCommandType.ChangeMenu, "Menu_ResourceRefill");
-        Layout.Button(paused.gameObject, "Btn_Map", "gen_btn_map", MenuCommandType.LoadToMenu, "Menu_LevelSelection");
+        Layout.Button(paused.gameObject, "Btn_Map", "gen_btn_map", MenuCommandType.LoadToMenu, mapMenu);
         GameObject cash = Layout.Child(paused.gameObject, "Cash");
         cash.AddComponent<ShowCash>().With("m_cash", Layout.Label(cash, "Amount", null));
         paused.gameObject.SetActive(true);

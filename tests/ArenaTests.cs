@@ -83,7 +83,6 @@ public class ArenaTests : SceneTest
         save.EnsureConsistency();
         DIContainer.GetProfileMgr().CurrentProfile = save;
         MainMenuScene.Build();
-        Layout.Menu("Menu_Results", false, null, 0f).gameObject.SetActive(true);
         EngineHost.Run(1f);
         Menu_Challenges.IsResault = true;
         Menu_Challenges.TargetLevelName = "Arena_3";

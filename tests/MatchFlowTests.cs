@@ -109,6 +109,33 @@ public class MatchFlowTests : SceneTest
     }
 
     [Fact]
+    public void ContinueAfterAStoryLevelShowsTheResultsWithTheWayToTheMap()
+    {
+        FreshProfile().TutorialStep = 1;
+        LoadLevel("Level_01_C1");
+        EngineHost.Run(1f);
+        Active("Btn_Continue").SendMessage("OnClick");
+        EngineHost.Run(1f);
+        Assert.Equal("Menu_Results", DIContainer.GetMenuManager().ActiveMenu);
+        Active("Btn_Map").SendMessage("OnClick");
+        EngineHost.Run(1f);
+        Assert.Equal("Menu_ChapterSelection", DIContainer.GetMenuManager().ActiveMenu);
+    }
+
+    [Fact]
+    public void MapButtonOfAnArenasPauseMenuLeadsToTheArenaList()
+    {
+        FreshProfile().TutorialStep = 1;
+        LoadLevel("Arena_1");
+        EngineHost.Run(1f);
+        Active("Btn_Pause").SendMessage("OnClick");
+        EngineHost.Run(0.5f);
+        Active("Btn_Map").SendMessage("OnClick");
+        EngineHost.Run(1f);
+        Assert.Equal("Menu_ArenaSelection", DIContainer.GetMenuManager().ActiveMenu);
+    }
+
+    [Fact]
     public void ContinueAfterAChallengeMatchReturnsToTheChallenges()
     {
         PlayerSave save = FreshProfile();

@@ -12,6 +12,25 @@ public class MenuTests : SceneTest
         EngineHost.Step();
     }
 
+    /// <summary>Runs in a fresh process: the start program with the player's inputs.</summary>
+    public static void StartWithInputs()
+    {
+        Program.Main(new[] { "Btn_Play", "Chapter(Clone):1", "Level(Clone)/Button:1", "Tutorial", "Nothing", "back", "Btn_Map" });
+    }
+
+    [Fact]
+    public void StartProgramCarriesOutTheInputsInTurn()
+    {
+        string[] steps = TestHost.RunFresh("MenuTests", "StartWithInputs", TestHost.NewDataFolder()).Split("> ");
+        Assert.Equal(8, steps.Length);
+        Assert.Contains("Active menu: Menu_ChapterSelection", steps[1]);
+        Assert.Contains("Active menu: Menu_LevelSelection", steps[2]);
+        Assert.Contains("LevelName: Hong Kong I", steps[4]);
+        Assert.Contains("Nothing active is named Nothing.", steps[5]);
+        Assert.Contains("Active menu: Menu_GamePaused", steps[6]);
+        Assert.Contains("Active menu: Menu_LevelSelection", steps[7]);
+    }
+
     [Fact]
     public void MainMenuIsShownFirstWithTheEditionsPanelAndText()
     {

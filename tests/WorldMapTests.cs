@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ChBgLib.Text;
 using UnityEngine;
 using Xunit;
@@ -44,6 +43,9 @@ public class WorldMapTests : SceneTest
         Assert.Equal(5, levels.transform.FindChild("Levels").childCount);
         Assert.Equal(5, levels.transform.FindChild("Path").GetComponent<RageSpline>().GetPointCount());
         Assert.Equal("1", levels.transform.FindChild("Levels").GetChild(0).FindChild("Number").GetComponent<UILabel>().text);
+        levels.transform.FindChild("Btn_Back").gameObject.SendMessage("OnClick");
+        EngineHost.Run(1f);
+        Assert.Equal("Menu_ChapterSelection", DIContainer.GetMenuManager().ActiveMenu);
     }
 
     [Fact]
@@ -87,37 +89,16 @@ public class WorldMapTests : SceneTest
     public void MapScrollsToTheFurthestLevelOrTheWonOne()
     {
         PlayerSave save = FreshProfile();
-        Menu map = Layout.Menu("Menu_Map", false, null, 0f);
-        var panel = map.gameObject.AddComponent<UIDraggablePanel>();
-        map.gameObject.AddComponent<MapPosition>().With("m_draggablePanel", panel);
-        var nodes = new List<MenuLevel>();
-        for (int c = 1; c <= 2; c++)
-        {
-            GameObject chapter = Layout.Child(map.gameObject, "Chapter" + c);
-            MenuLevel next = null;
-            for (int n = 5; n >= 1; n--)
-            {
-                GameObject node = Layout.Child(chapter, "Level" + n);
-                node.transform.position = new Vector3(0f, -100f * ((c - 1) * 5 + n - 1), 0f);
-                next = node.AddComponent<MenuLevel>().With("m_itemId", 200 + (c - 1) * 10 + n)
-                    .With("m_levelNr", n).With("m_chapterId", c).With("m_nextLevel", next);
-                nodes.Insert((c - 1) * 5, next);
-            }
-            if (c == 2)
-            {
-                nodes[4].With("m_nextLevel", next);
-            }
-            chapter.AddComponent<ChapterItemDisplay>().With("m_levelsPerChapter", 5).With("m_firstLevel", next);
-        }
-        map.gameObject.SetActive(true);
-        Show("Menu_Map");
+        Menu chapters = MainMenuScene.BuildChapterSelection();
+        UIDraggablePanel panel = chapters.transform.FindChild("Map").GetComponent<UIDraggablePanel>();
+        Show("Menu_ChapterSelection");
         Assert.Equal(0.02f, panel.relativePositionOnReset.y, 3);
 
         save.Inventory.AddItem(203, 1);
-        DIContainer.SetLastLevel(nodes[2]);
-        Show("Menu_Map");
+        DIContainer.SetLastLevel(chapters.transform.FindChild("Map/Chapter1/Level_03_C1").GetComponent<MenuLevel>());
+        Show("Menu_ChapterSelection");
         DIContainer.SetLastLevel(null);
-        Assert.Equal((200f / 900f + 300f / 900f) / 2f + 0.02f, panel.relativePositionOnReset.y, 3);
+        Assert.Equal((200f / 2400f + 300f / 2400f) / 2f + 0.02f, panel.relativePositionOnReset.y, 3);
     }
 
     [Fact]

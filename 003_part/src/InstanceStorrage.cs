@@ -6,15 +6,15 @@ using UnityEngine;
 /// </summary>
 public static class InstanceStorrage
 {
-    private static readonly Dictionary<GameObject, List<GameObject>> s_instances = new Dictionary<GameObject, List<GameObject>>();
+    private static readonly Dictionary<GameObject, List<GameObject>> m_instances = new Dictionary<GameObject, List<GameObject>>();
 
     public static GameObject RequestInstance(GameObject prefab, Vector3 position, Quaternion rotation, bool activate)
     {
         List<GameObject> instances;
-        if (!s_instances.TryGetValue(prefab, out instances))
+        if (!m_instances.TryGetValue(prefab, out instances))
         {
             instances = new List<GameObject>();
-            s_instances[prefab] = instances;
+            m_instances[prefab] = instances;
         }
         instances.RemoveAll(i => i == null);
         GameObject instance = instances.Find(i => !i.activeSelf);

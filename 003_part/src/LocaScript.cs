@@ -7,19 +7,19 @@ using UnityEngine;
 /// </summary>
 public class LocaScript : MonoBehaviour
 {
-    private static readonly List<LocaScript> s_all = new List<LocaScript>();
+    private static readonly List<LocaScript> m_all = new List<LocaScript>();
 
     [SerializeField]
     private string m_key;
 
     void Awake()
     {
-        s_all.Add(this);
+        m_all.Add(this);
     }
 
     void OnDestroy()
     {
-        s_all.Remove(this);
+        m_all.Remove(this);
     }
 
     void Start()
@@ -38,7 +38,7 @@ public class LocaScript : MonoBehaviour
 
     public static void RelocateAll()
     {
-        foreach (LocaScript script in s_all.ToArray())
+        foreach (LocaScript script in m_all.ToArray())
         {
             script.Relocate();
         }

@@ -11,14 +11,14 @@ public class SoundManager
     {
     }
 
-    private static readonly SoundManager s_instance = new SoundManager();
+    private static readonly SoundManager m_instance = new SoundManager();
 
     private readonly Dictionary<string, SoundChannel> m_sounds = new Dictionary<string, SoundChannel>();
     private readonly HashSet<SoundChannel> m_muted = new HashSet<SoundChannel>();
 
     public static SoundManager Instance
     {
-        get { return s_instance; }
+        get { return m_instance; }
     }
 
     public void AddSound(string name, SoundChannel channel)

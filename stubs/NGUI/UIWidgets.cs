@@ -9,8 +9,6 @@ public class UILabel : MonoBehaviour
     [SerializeField]
     private string mText = string.Empty;
 
-    public Color color = Color.white;
-
     public string text
     {
         get { return mText; }

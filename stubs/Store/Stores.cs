@@ -1,6 +1,6 @@
 // Stand-ins for the store plug-ins (billing) and the offer wall (ads). They answer unpaid: a purchase
 // request ends in the failed event, and only a host's or a test's own call can report a success by
-// raising an event. Every call is recorded in Calls.
+// raising an event. The operator store records every call in Calls.
 using System;
 using System.Collections.Generic;
 
@@ -18,26 +18,20 @@ public class GoogleSkuInfo
 
 public static class GoogleIAB
 {
-    public static readonly List<string> Calls = new List<string>();
-
     public static void init(string publicKey)
     {
-        Calls.Add("init");
     }
 
     public static void queryInventory(string[] skus)
     {
-        Calls.Add("queryInventory");
     }
 
     public static void purchaseProduct(string sku)
     {
-        Calls.Add("purchaseProduct " + sku);
     }
 
     public static void consumeProduct(string sku)
     {
-        Calls.Add("consumeProduct " + sku);
     }
 }
 
@@ -84,7 +78,7 @@ public static class ThreeIAPManager
     public static Action<string> purchaseReddemCodeEvent;
 }
 
-/// <summary>The offer wall (ads): nothing is shown; the last request is kept.</summary>
+/// <summary>The offer wall (ads): nothing is shown.</summary>
 public static class Offers
 {
     public enum OffersCornerToDisplayFrom
@@ -95,10 +89,7 @@ public static class Offers
         BottomRight
     }
 
-    public static OffersCornerToDisplayFrom? ActiveCorner;
-
     public static void activateOffersUI(OffersCornerToDisplayFrom corner)
     {
-        ActiveCorner = corner;
     }
 }

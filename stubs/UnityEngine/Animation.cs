@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public float speed = 1f;
         public float time;
-        public string name;
 
         public float length
         {
@@ -60,7 +59,7 @@ namespace UnityEngine
                     m_states = new Dictionary<string, AnimationState>();
                     foreach (AnimationClip c in m_clips)
                     {
-                        m_states[c.name] = new AnimationState { m_clip = c, name = c.name };
+                        m_states[c.name] = new AnimationState { m_clip = c };
                     }
                 }
                 return m_states;
@@ -71,7 +70,7 @@ namespace UnityEngine
         {
             clip.name = newName;
             m_clips.Add(clip);
-            States[newName] = new AnimationState { m_clip = clip, name = newName };
+            States[newName] = new AnimationState { m_clip = clip };
             if (this.clip == null)
             {
                 this.clip = clip;

@@ -49,39 +49,14 @@ namespace UnityEngine
             return m_gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_gameObject.GetComponent(type);
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return m_gameObject.GetComponentInChildren<T>();
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return m_gameObject.GetComponentsInChildren<T>();
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return m_gameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            m_gameObject.SendMessage(methodName);
-        }
-
         public void SendMessage(string methodName, object value)
         {
             m_gameObject.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            m_gameObject.SendMessage(methodName, value, options);
         }
 
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
@@ -97,11 +72,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, SendMessageOptions options)
         {
             m_gameObject.BroadcastMessage(methodName, options);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            m_gameObject.BroadcastMessage(methodName, parameter, options);
         }
 
         internal override void DestroyNow()
@@ -243,11 +213,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Start(routine, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
         }
 
         public Coroutine StartCoroutine(string methodName, object value)

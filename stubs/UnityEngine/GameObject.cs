@@ -23,10 +23,6 @@ namespace UnityEngine
         internal bool m_inScene;
         private readonly Transform m_transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -164,18 +160,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in m_components)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_destroyed)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public T GetComponentInChildren<T>()
         {
             T[] all = GetComponentsInChildren<T>();
@@ -223,11 +207,6 @@ namespace UnityEngine
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
@@ -239,11 +218,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName)
         {
             BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
         }
 
         public void BroadcastMessage(string methodName, SendMessageOptions options)

@@ -8,17 +8,6 @@ namespace UnityEngine
     {
         public float x;
         public float y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ")";
-        }
     }
 
     public struct Vector3
@@ -97,41 +86,13 @@ namespace UnityEngine
         {
             return !(a == b);
         }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector3 v && this == v;
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
-        }
     }
 
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
-
         public static Quaternion identity
         {
-            get { return new Quaternion(0f, 0f, 0f, 1f); }
+            get { return new Quaternion(); }
         }
     }
 
@@ -157,26 +118,6 @@ namespace UnityEngine
         public static Color white
         {
             get { return new Color(1f, 1f, 1f); }
-        }
-
-        public static bool operator ==(Color x, Color y)
-        {
-            return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
-        }
-
-        public static bool operator !=(Color x, Color y)
-        {
-            return !(x == y);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Color c && this == c;
-        }
-
-        public override int GetHashCode()
-        {
-            return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
         }
     }
 }

@@ -133,11 +133,8 @@ namespace UnityEngine
     /// <summary>Web download. The stand-in has no network: every request ends at once with an error.</summary>
     public class WWW
     {
-        public readonly string url;
-
         public WWW(string url)
         {
-            this.url = url;
         }
 
         public bool isDone
@@ -201,11 +198,6 @@ namespace UnityEngine
         public void CallStatic(string methodName, params object[] args)
         {
             Record(methodName, args);
-        }
-
-        public T CallStatic<T>(string methodName, params object[] args)
-        {
-            return Call<T>(methodName, args);
         }
 
         public T GetStatic<T>(string fieldName)

@@ -9,7 +9,7 @@ namespace ChBgLib.Text
     /// </summary>
     public static class LocaHelper
     {
-        private static Dictionary<string, string> s_texts;
+        private static Dictionary<string, string> m_texts;
 
         /// <summary>
         /// Chooses the table by its name: English, French, ChineseSimplified or ChineseTraditional.
@@ -19,16 +19,16 @@ namespace ChBgLib.Text
             switch (language)
             {
                 case "English":
-                    s_texts = English.Texts;
+                    m_texts = English.Texts;
                     break;
                 case "French":
-                    s_texts = French.Texts;
+                    m_texts = French.Texts;
                     break;
                 case "ChineseSimplified":
-                    s_texts = ChineseSimplified.Texts;
+                    m_texts = ChineseSimplified.Texts;
                     break;
                 case "ChineseTraditional":
-                    s_texts = ChineseTraditional.Texts;
+                    m_texts = ChineseTraditional.Texts;
                     break;
                 default:
                     Debug.LogError("No text table " + language);
@@ -47,7 +47,7 @@ namespace ChBgLib.Text
 
         public static string Tr(string key, string defaultValue)
         {
-            Dictionary<string, string> texts = s_texts ?? English.Texts;
+            Dictionary<string, string> texts = m_texts ?? English.Texts;
             string text;
             if (key != null && texts.TryGetValue(key, out text))
             {

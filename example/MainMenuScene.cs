@@ -251,7 +251,7 @@ public static class MainMenuScene
 
     /// <summary>
     /// The world map that scrolls with the chapter list: a node per chapter with its first level, and
-    /// the level nodes down the map, each chained to the next.
+    /// the level nodes up the map from level 1 at the bottom, each chained to the next.
     /// </summary>
     private static void BuildMap(GameObject parent)
     {
@@ -267,7 +267,7 @@ public static class MainMenuScene
             foreach (Item level in levels)
             {
                 GameObject levelNode = Layout.Child(node, level.TargetExt);
-                levelNode.transform.position = new Vector3(0f, -100f * row++, 0f);
+                levelNode.transform.position = new Vector3(0f, 100f * row++, 0f);
                 MenuLevel menuLevel = levelNode.AddComponent<MenuLevel>()
                     .With("m_itemId", (int)level.ItemId).With("m_levelNr", level.Level).With("m_chapterId", (int)chapter.ChapterId);
                 if (display.FirstLevel == null)

@@ -109,6 +109,22 @@ public class MatchFlowTests : SceneTest
     }
 
     [Fact]
+    public void PauseTakenDuringTheIntroIsNotKeptOnceTheMatchRuns()
+    {
+        FreshProfile().TutorialStep = 1;
+        LoadLevel("Level_01_C1");
+        Active("Btn_Pause").SendMessage("OnClick");
+        EngineHost.Run(0.5f);
+        Active("Btn_Resume").SendMessage("OnClick");
+        EngineHost.Run(2f);
+        Assert.Equal(MatchState.Running, DIContainer.GetMatchService().State);
+        Assert.False(DIContainer.GetMatchService().IsPaused());
+
+        PressBack();
+        Assert.Equal("Menu_GamePaused", DIContainer.GetMenuManager().ActiveMenu);
+    }
+
+    [Fact]
     public void ContinueAfterAStoryLevelShowsTheResultsWithTheWayToTheMap()
     {
         FreshProfile().TutorialStep = 1;

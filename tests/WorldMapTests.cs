@@ -92,13 +92,18 @@ public class WorldMapTests : SceneTest
         Menu chapters = MainMenuScene.BuildChapterSelection();
         UIDraggablePanel panel = chapters.transform.FindChild("Map").GetComponent<UIDraggablePanel>();
         Show("Menu_ChapterSelection");
-        Assert.Equal(0.02f, panel.relativePositionOnReset.y, 3);
+        Assert.Equal(1f, panel.relativePositionOnReset.y, 3);
 
+        save.Inventory.AddItem(202, 1);
         save.Inventory.AddItem(203, 1);
+        save.Inventory.AddItem(211, 1);
+        Show("Menu_ChapterSelection");
+        Assert.Equal(1900f / 2400f + 0.02f, panel.relativePositionOnReset.y, 3);
+
         DIContainer.SetLastLevel(chapters.transform.FindChild("Map/Chapter1/Level_03_C1").GetComponent<MenuLevel>());
         Show("Menu_ChapterSelection");
         DIContainer.SetLastLevel(null);
-        Assert.Equal((200f / 2400f + 300f / 2400f) / 2f + 0.02f, panel.relativePositionOnReset.y, 3);
+        Assert.Equal((2200f / 2400f + 2100f / 2400f) / 2f + 0.02f, panel.relativePositionOnReset.y, 3);
     }
 
     [Fact]

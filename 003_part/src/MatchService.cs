@@ -54,11 +54,12 @@ public class MatchService
     }
 
     /// <summary>
-    /// The level's intro is over: the match runs, and the VIP's counters start over.
+    /// The level's intro is over: the match runs unpaused, and the VIP's counters start over.
     /// </summary>
     public void LevelStart()
     {
         State = MatchState.Running;
+        m_paused = false;
         VipHeals = 0;
         DIContainer.SetVIPDeathToZero();
     }

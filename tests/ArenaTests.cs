@@ -123,6 +123,21 @@ public class ArenaTests : SceneTest
     }
 
     [Fact]
+    public void ArenaWithoutARewardIconStillShowsItsRankAndButtons()
+    {
+        NewArenaProfile();
+        Menu menu = MainMenuScene.BuildChallenges(true);
+        EngineHost.SetField(menu.GetComponent<Menu_Challenges>(), "m_rewardIcon", null);
+        EngineHost.Step();
+        Menu_Challenges.TargetLevelName = "Arena_1";
+        DIContainer.GetMenuManager().ActiveMenu = "Menu_Challenges";
+        EngineHost.Run(10f);
+        Assert.StartsWith("+", menu.transform.FindChild("Reward/Count").GetComponent<UILabel>().text);
+        Assert.False(menu.transform.FindChild("Btn_Next").gameObject.activeSelf);
+        Menu_Challenges.TargetLevelName = string.Empty;
+    }
+
+    [Fact]
     public void TheHighestRankShowsNoReward()
     {
         PlayerSave save = DIContainer.GetStringSerializer().Deserialize<PlayerSave>("{\"ranks\":[0,5,0],\"awarded\":[0,15,0]}");

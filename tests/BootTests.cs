@@ -15,6 +15,10 @@ public class BootTests : SceneTest
         Console.WriteLine("edition " + DIContainer.game_EDITON);
         bool sent = AndroidJavaObject.Calls.Exists(c => c.ClassName == "com.flurry.android.FlurryAgent" && "session_start_event".Equals(c.Args[0]));
         Console.WriteLine("session " + PlayerPrefs.GetInt("session_number", 0) + " sent " + sent);
+        EngineHost.Levels["GameStart"] = delegate { };
+        Application.LoadLevel("GameStart");
+        EngineHost.Step();
+        Console.WriteLine("fonts kept " + (DIContainer.mLabelEn != null && DIContainer.mLabelJT != null && DIContainer.mLabelFT != null));
         save.m_MusicMute = true;
         DIContainer.GetProfileMgr().SaveCurrentProfile();
     }
@@ -27,6 +31,7 @@ public class BootTests : SceneTest
         Assert.Contains("French 是的", output);
         Assert.Contains("challanges 3", output);
         Assert.Contains("edition EDITON_DEFAULT", output);
+        Assert.Contains("fonts kept True", output);
     }
 
     [Fact]

@@ -126,6 +126,16 @@ public class PopupTests : SceneTest
         go.SendMessage("OnClick");
         EngineHost.Run(0.5f);
         Assert.Equal(1, calls);
+
+        popup.Show(delegate { popup.Show(delegate { calls++; }); });
+        Thread.Sleep(850);
+        go.SendMessage("OnClick");
+        EngineHost.Run(0.5f);
+        Assert.True(go.activeSelf);
+        Thread.Sleep(850);
+        go.SendMessage("OnClick");
+        EngineHost.Run(0.5f);
+        Assert.Equal(2, calls);
     }
 
     [Fact]

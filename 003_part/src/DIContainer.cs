@@ -233,20 +233,22 @@ public static class DIContainer
         GetPurchaseWrapper();
         SendSessionStartFlurryEvent();
 
-        // Each prefab is instantiated only to read its UILabel and is destroyed right after. Unity
-        // delays the destroy until the end of the frame, but the label still points at a destroyed
-        // component.
+        // Each prefab is instantiated to read its UILabel. The copy is kept, hidden, through level
+        // loads, so that the static label stays valid.
         GameObject go = (GameObject)GameObject.Instantiate(Resources.Load("myCustomFontEn"));
         mLabelEn = go.GetComponent<UILabel>();
-        GameObject.Destroy(go);
+        GameObject.DontDestroyOnLoad(go);
+        go.SetActive(false);
 
         GameObject go2 = (GameObject)GameObject.Instantiate(Resources.Load("myCustomFontJT"));
         mLabelJT = go2.GetComponent<UILabel>();
-        GameObject.Destroy(go2);
+        GameObject.DontDestroyOnLoad(go2);
+        go2.SetActive(false);
 
         GameObject go3 = (GameObject)GameObject.Instantiate(Resources.Load("myCustomFontFT"));
         mLabelFT = go3.GetComponent<UILabel>();
-        GameObject.Destroy(go3);
+        GameObject.DontDestroyOnLoad(go3);
+        go3.SetActive(false);
     }
 
     /**

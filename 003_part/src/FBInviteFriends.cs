@@ -24,6 +24,12 @@ public class FBInviteFriends : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy()
+	{
+		FacebookManager.reauthorizationSucceededEvent -= CheckforNewInvites;
+		FacebookManager.dialogCompletedWithUrlEvent -= OnInviteComplete;
+	}
+
 	void OnInviteComplete(object result)
 	{
 		var resultString = result.ToString();

@@ -213,11 +213,10 @@ public class Inventory
 	public void RemoveItem(int id, int count)
 	{
 		m_version ++;
-		// Removing an absent id creates it with a negative count. Only an exact zero deletes the
-		// entry.
+		// An entry that drops to zero or below is deleted.
 		OwnedItem item = Lookup(id, true);
 		item.m_count -= count;
-		if(item.m_count == 0)
+		if(item.m_count <= 0)
 		{
 			CleanItem(item);
 		}

@@ -459,8 +459,8 @@ public class Menu_Challenges : MonoBehaviour
 							m_rewardIcon.enabled = false;
 					}
 					
-					// Unlike CheckChallanges, this path does not save the profile after renewing.
 					DIContainer.GetChallangeService(m_level.Level()).RenewChallanges();
+					DIContainer.GetProfileMgr().SaveCurrentProfile();
 					
 					var challanges = DIContainer.GetChallangeService(m_level.Level()).Challanges;
 					counter = 0;
@@ -610,10 +610,12 @@ public class Menu_Challenges : MonoBehaviour
 
             var reward = DIContainer.GetRewardService().GetReward((int)rank.RewardId);
 
-            // Runs only below max level, where the reward is shown; the icon and text are used
-            // without the null checks done just above.
-            m_rewardIcon.spriteName = reward.AssetInfo;
-            m_rewardText.text = "+" + reward.Count.ToString();
+            // Runs only below max level, where the reward is shown.
+            if (m_rewardIcon != null)
+                m_rewardIcon.spriteName = reward.AssetInfo;
+
+            if (m_rewardText != null)
+                m_rewardText.text = "+" + reward.Count.ToString();
         }
     }
 

@@ -156,7 +156,7 @@ public class Menu_Game : MonoBehaviour
 			Debug.Log("------CheckTutorial------ShowTutorial ==true-");
 			// Stops an earlier wait so two coroutines never show the popup twice.
 			StopCoroutine("DelayCheckTutorial");
-			StartCoroutine(DelayCheckTutorial());
+			StartCoroutine("DelayCheckTutorial");
 		}
 		else
 		{

@@ -97,7 +97,8 @@ public class TrackingObserver
         // is visited.
         if(m_tracker.Version > m_lastTrackerVersion)
         {
-            foreach(var track in m_channels.Values)
+            // A copy, since a rule's callback may add a channel.
+            foreach(var track in new List<Channel>(m_channels.Values))
             {
                 track.Check();
             }

@@ -43,13 +43,14 @@ public class TutorialPopUp : MonoBehaviour
 		
 		this.gameObject.SetActiveRecursively(false);
 		
-		if(m_callback != null)
-		{
-			m_callback();
-		}
-		
-		// Cleared so each Show's callback fires at most once.
+		// Cleared before the call so each Show's callback fires at most once, and a Show from
+		// inside the callback keeps its own.
+		System.Action callback = m_callback;
 		m_callback = null;
+		if(callback != null)
+		{
+			callback();
+		}
 	}
 	
 	void OnClick()

@@ -215,6 +215,11 @@ namespace UnityEngine
             return Start(routine, null);
         }
 
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null);
+        }
+
         public Coroutine StartCoroutine(string methodName, object value)
         {
             MethodInfo[] methods = Methods(GetType(), methodName);

@@ -21,6 +21,7 @@ namespace UnityEngine
         internal bool m_activeSelf = true;
         internal bool m_asset;
         internal bool m_inScene;
+        internal bool m_keepOnLoad;
         private readonly Transform m_transform;
 
         public GameObject(string name)

@@ -80,6 +80,12 @@ namespace UnityEngine
             m_destroyed = true;
         }
 
+        /// <summary>Keeps a root object through level loads.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+            (target is Component c ? c.gameObject : (GameObject)target).m_keepOnLoad = true;
+        }
+
         public static Object Instantiate(Object original)
         {
             return Cloner.Clone(original, null, null);

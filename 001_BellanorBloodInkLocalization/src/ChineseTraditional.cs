@@ -73,7 +73,7 @@ namespace Bellanor.BloodInk.Localization
 			Texts.Add("item_grenade_pack_2_name","手榴彈禮包");
 			Texts.Add("item_grenadelauncher_desc","未用的ID");
 			Texts.Add("chal_Shots_Session_9_name","射手9");
-			Texts.Add("item_Level_01_C5_name","石環實驗室2");
+			Texts.Add("item_Level_01_C5_name","石環實驗室1");
 			Texts.Add("ach_Collect_500_Dollars_from_any_arena_name","在任何競技場獲得500現金");
 			Texts.Add("gen_txt_comic_c1_11","一個隸屬于知名英國企業家麥克爾·斯圖爾特先生的精于新興技術的跨國公司……");
 			// "[LEVEL]" and "[SCORE]" are placeholders inside the text. They must keep exactly
@@ -887,7 +887,7 @@ namespace Bellanor.BloodInk.Localization
 			Texts.Add("item_Iap_ingameCashoption2_name","中包現金");
 			Texts.Add("gen_btn_story","主線");
 			Texts.Add("item_daggers_range_4_name","攻擊範圍");
-			Texts.Add("gen_lbl_triplepoints","製作人");
+			Texts.Add("gen_lbl_triplepoints","得分");
 			Texts.Add("chal_health_round_desc","在一次任務內使用保健箱");
 			Texts.Add("mr_txt_dialog_arena_end_step1","勝利屬於你！我也會給你一個忠告：眼見未必為實！");
 			Texts.Add("item_Iap_ingameCashoption2_desc","特大包現金");

@@ -51,7 +51,7 @@ namespace Bellanor.BloodInk.Localization
                { "item_grenade_pack_2_name", "Grenade Pack" },
                { "item_grenadelauncher_desc", "UNUSED IDENT" },
                { "chal_Shots_Session_9_name", "Shooter IX" },
-               { "item_Level_01_C5_name", "Stonecircle Lab II" },
+               { "item_Level_01_C5_name", "Stonecircle Lab I" },
                { "ach_Collect_500_Dollars_from_any_arena_name", "Earn 500 cash in any arena" },
                { "gen_txt_comic_c1_11", "... A multi-national corporation specializing in emerging technologies owned by celebrated British entrepreneur, SIR MICHAEL STEWART." },
                { "twitter_brag_msg", "I just got a high score of [SCORE] in Blood Ink in the [LEVEL] arena. \r\n\r\nCan you beat me?" },

@@ -63,11 +63,11 @@ public class FBInviteFriends : MonoBehaviour {
        
 		var fbUsers = DIContainer.GetFacebookWrapper().GetFriendsWithoutApp();
 		var profileInvited = DIContainer.GetProfileMgr().CurrentProfile.m_InvitedUsers;
-		foreach (var temp in invitedUsers)
+		foreach (var userId in invitedUsers)
 		{
-			if (fbUsers.Contains(temp) && !profileInvited.Contains(temp))
+			if (fbUsers.Contains(userId) && !profileInvited.Contains(userId))
 			{
-				profileInvited.Add(temp);
+				profileInvited.Add(userId);
 			}
 
 		}

@@ -128,10 +128,10 @@ public class FBLeaderBoard : MonoBehaviour
                 StartCoroutine(this.fetchAndShowProfileImage(userId, entryTransform));
             }
             m_InviteFriends.gameObject.SetActiveRecursively(true);
-            if (betterdontaskwhy == 0)
+            if (m_scoresShownCount == 0)
             {
                 m_InviteFriends.localPosition = new Vector3(0, -135 * (m_LeaderboardList.childCount -1), 0);
-                betterdontaskwhy++;
+                m_scoresShownCount++;
             }
             else
             {
@@ -143,7 +143,7 @@ public class FBLeaderBoard : MonoBehaviour
         }
     }
 
-    int betterdontaskwhy;
+    int m_scoresShownCount;
 
     private IEnumerator fetchAndShowProfileImage(string _userId, Transform profile)
     {

@@ -10,7 +10,7 @@ public interface ISerializedPlayerProfile
     void SetParserVersionPropertyValue(string value);
 
     /// <summary>
-    /// Makes sure that all properties are set to values that are resultisch under all circumstances. For example,
+    /// Makes sure that all properties are set to values that are realistic under all circumstances. For example,
     /// chosen weapon to value depending on whats available, etc. 
     /// </summary>
     void EnsureConsistency();

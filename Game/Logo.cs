@@ -28,25 +28,25 @@ public class Logo : MonoBehaviour {
 	
 	private string GetCurrentLogoName()
 	{
-		string retrunStr = string.Empty;
+		string logoName = string.Empty;
 		
 		// French maps to "logo_TW". Any unlisted language uses "Logo_en", which starts with a
 		// capital L.
 		switch(DIContainer.GetProfileMgr().CurrentProfile.SysLanguage)
 		{
 			case SystemLanguage.Chinese:
-				retrunStr = "logo_CN";
+				logoName = "logo_CN";
 				break;
 				
 		    case SystemLanguage.French:
-       			retrunStr = "logo_TW";
+       			logoName = "logo_TW";
        			break;	
    			
 		    default:
-		        retrunStr = "Logo_en";
+		        logoName = "Logo_en";
 		        break;
 		}
 		
-		return retrunStr;
+		return logoName;
 	}
 }

@@ -33,12 +33,12 @@ public class Menu_Credits_Ope : MonoBehaviour {
     public static bool isUpdate = true;
     void Start()
     {
-        string serverServver = DIContainer.game_EDITON;
-        if (string.Equals(DIContainer.EDITON_DEFAULT, serverServver))
+        string edition = DIContainer.game_EDITON;
+        if (string.Equals(DIContainer.EDITON_DEFAULT, edition))
         {
             ope = 0; // default
         }
-        else if (string.Equals(DIContainer.EDITON_EGAME, serverServver))
+        else if (string.Equals(DIContainer.EDITON_EGAME, edition))
         {
             ope = 1; //egame
         }

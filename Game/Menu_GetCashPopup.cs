@@ -47,10 +47,10 @@ public class Menu_GetCashPopup : MonoBehaviour
 	private bool TryBuy(string ident)
 	{
 		int id = int.Parse(ident);
-        bool TryBuy = false;
+        bool bought = false;
 		if (DIContainer.GetShop().TryBuy(id, DIContainer.GetProfileMgr().CurrentProfile))
 		{
-            TryBuy = true;
+            bought = true;
 		}
 		else
 		{
@@ -60,7 +60,7 @@ public class Menu_GetCashPopup : MonoBehaviour
                 LocaHelper.Tr("shop_buy_error_buttontext", "Ok"),
                 null);
 		}
-        return TryBuy;
+        return bought;
 	}
 	
 }

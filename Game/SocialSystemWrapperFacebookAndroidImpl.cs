@@ -77,11 +77,11 @@ public class SocialSystemWrapperFacebookAndroidImpl : ISocialSystemWrapper {
 
 			for (int i = 0; i < data.Count; i++)
 			{
-				var landingdict = data[i] as Dictionary<string, object>;
-				Dictionary<string, object> datadict = landingdict ["user"] as Dictionary<string, object>;
+				var gameScore = data[i] as Dictionary<string, object>;
+				Dictionary<string, object> user = gameScore ["user"] as Dictionary<string, object>;
 
-				string id = "" + datadict["id"];
-				string scoreValueString = "" + landingdict["score"];
+				string id = "" + user["id"];
+				string scoreValueString = "" + gameScore["score"];
 				int userScore = System.Convert.ToInt32(scoreValueString);
 				// GetUserId() is called for every entry. It is non-empty here because this handler
 				// is only requested after the id arrives or after login.

@@ -51,7 +51,7 @@ public class BagesDB
 		// Zero or more than one matching row both log an error and return null.
 		if(list.Count == 1)
 		{
-			return list[0] as BageData;
+			return list[0];
 		}
 		Debug.LogError("Cannot load levelItemId " + levelItemId + " !");
 		return null;

@@ -129,13 +129,13 @@ public static class DIContainer
             // This is recorded before the choice is made, so the same device language will not
             // trigger the choice again on the next start.
             GetProfileMgr().CurrentProfile.LastSysLanguage = Application.systemLanguage;
-            string str = DIContainer.getLanguageType();
+            string languageType = DIContainer.getLanguageType();
 
             // A stored language tag decides; without one the device language does. The switch
             // below maps any unrecognised tag to English.
             if (!String.IsNullOrEmpty(PlayerPrefs.GetString("BloodIncLanguageType")))
             {
-                switch (str)
+                switch (languageType)
                 {
                     case "SimplifiedChinese":
                         GetProfileMgr().CurrentProfile.SysLanguage = SystemLanguage.Chinese;
@@ -885,10 +885,8 @@ public static class DIContainer
     /// </summary>
     public static string getLanguageType()
     {
-        string BloodIncType = "en";
+        string BloodIncType = PlayerPrefs.GetString("BloodIncLanguageType");
         string languageType = "English";
-
-        BloodIncType = PlayerPrefs.GetString("BloodIncLanguageType");
 
         if (Application.platform == RuntimePlatform.Android)
         {

@@ -73,9 +73,7 @@ public class ItemDB
         }
 
         // Whatever the service returns is passed through unchanged, with no count check.
-        List<Item> result = dbservice.ExecuteQuery<Item>(query);
-		
-		return result;
+        return dbservice.ExecuteQuery<Item>(query);
     }
 
     public List<Item> GetItemByCategoryAndSortPosition(int category, int sortPosition)
@@ -89,9 +87,7 @@ public class ItemDB
             return null;
         }
 
-        List<Item> result = dbservice.ExecuteQuery<Item>(query);
-
-        return result;
+        return dbservice.ExecuteQuery<Item>(query);
     }
 
     #region Static Helper Methods

@@ -104,7 +104,7 @@ public class Menu : MonoBehaviour
         // Show checks that SoundManager.Instance exists, but Hide does not.
         if ((!String.IsNullOrEmpty(m_showAudio)) && (SoundManager.Instance != null))
         {
-            ISound sound = SoundManager.Instance.PlaySound(m_showAudio);
+            SoundManager.Instance.PlaySound(m_showAudio);
         }
 
         if (m_animTarget != null && !String.IsNullOrEmpty(m_showAnimation))
@@ -197,8 +197,8 @@ public class Menu : MonoBehaviour
             if(bHandle && !m_animTarget.isPlaying && Application.platform != RuntimePlatform.IPhonePlayer && Input.GetKey(KeyCode.Escape)) {
                 if(DIContainer.GetMenuManager().ActiveMenu == "Menu_Main")
                 {
-                    string noStr = DIContainer.ChukongType();
-                    if (String.Equals(DIContainer.EDITON_CMGC, noStr))
+                    string edition = DIContainer.ChukongType();
+                    if (String.Equals(DIContainer.EDITON_CMGC, edition))
                     {
                         ThreeIAP.exitMore();
                     } 

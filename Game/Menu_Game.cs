@@ -60,7 +60,6 @@ public class Menu_Game : MonoBehaviour
             foreach (var item in m_onlyPlaying)
             {
                 item.SetActiveRecursively(visible);
-                var animation = item.animation;
             }
         }
     }

@@ -111,7 +111,7 @@ public class Menu_Options : MonoBehaviour
         if(m_labelFlipControls != null)
         {
 			// Label text is built from the raw bool, e.g. "Flip CTRLTrue".
-			m_labelFlipControls.text = "Flip CTRL" + player.FlipControls.ToString();;
+			m_labelFlipControls.text = "Flip CTRL" + player.FlipControls.ToString();
         }
 	
         if(m_labelStaticDpad != null)

@@ -92,9 +92,7 @@ public class MissionDB
         }
 
         // May hold several missions for one arena and rank pair.
-        List<Mission> result = dbservice.ExecuteQuery<Mission>(query);
-
-        return result;
+        return dbservice.ExecuteQuery<Mission>(query);
     }
 
 }

@@ -42,9 +42,7 @@ public class SetRefillCashDisplay : MonoBehaviour {
 	}
 	
 	public virtual string getPriceInChinese(float price){
-		string priceCN = string.Empty;
 		// Example: 0.99 becomes (0.99 + 0.01) * 6 = 6, subject to float rounding in the output.
-		priceCN = ((price+0.01f)*6).ToString();
-		return priceCN;
+		return ((price+0.01f)*6).ToString();
 	}
 }

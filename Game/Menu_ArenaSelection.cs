@@ -11,7 +11,7 @@ public class Menu_ArenaSelection : MonoBehaviour
 	/// <summary>
 	/// Only levels in this progress group are listed as arenas.
 	/// </summary>
-	[SerializeField] private int m_progressGroup = 410; // only this group will be queried
+	[SerializeField] private int m_progressGroup = MenuLevel.ArenaProgressGroup; // only this group will be queried
 
 	private void Start()
 	{

@@ -211,7 +211,7 @@ public class Menu_Game : MonoBehaviour
         {
             Menu_Challenges.IsResault = true;
             DIContainer.GetMenuManager().SetTargetMenu("Menu_Challenges");
-            DIContainer.GetSystemLoader().LoadToSystem("GameStart");
+            DIContainer.GetSystemLoader().LoadToSystem(LoadingScreen.MenuSystem);
         }
         else
         {
